@@ -1,0 +1,97 @@
+namespace CLApplib {
+    using System;
+    using static System.Math;
+
+    using static CLCommlib.Calculator;
+    using static CLCommlib.Constants;
+    using static CLCommlib.Functions;
+    using static CLCommlib.Tools;
+    using static CLCommlib.XSteam;
+    using static CLCommlib.Internals;
+	using static CLCommlib.ASR;
+    using static CLSetup.Setup;
+    using static CLSetup.Datasets;
+	using static CLCommlib.Sflib;
+	using static CLCommlib.Airlib;
+	using static CLCommlib.XAirlib;
+
+    public partial class CPhysPropCalculator {
+        //  ( * ***************** ENTHALPY **************************** * ) 
+        dynamic Enthalpy(String FluidName, String InpCode, String Units = "", dynamic Prop1 = null, dynamic Prop2 = null, double Prop3 = -1.000000E35) {
+	        double RR = -1.000000E35;
+            dynamic h = null;
+	        double i = -1.000000E35;
+	        int z = -1;
+            String ucInpCode = InpCode;
+            
+            // CalcProp may rewrite the code and both properties through their refs, so the
+            // branches below test ucInpCode, not InpCode.
+            CalcProp(FluidName, InpCode, ref ucInpCode, Units, ref Prop1, ref Prop2, Prop3);
+
+            // Codes are compared in upper case, so "tx" and "TX" choose the same routine.
+            if(ucInpCode.ToUpper() == "B_T")  
+            {  
+                z = CASRDecl.h_B_T(FluidName, Prop1, ref RR);
+            }  
+            else if(ucInpCode.ToUpper() == "D_T")  
+            {  
+                z = CASRDecl.h_D_T(FluidName, Prop1, ref RR);
+            }  
+            else if(ucInpCode.ToUpper() == "C_T")  
+            {  
+                z = CASRDecl.h_C_T(FluidName, Prop1, ref RR);
+            }  
+            else if(ucInpCode.ToUpper() == "TX")  
+            {  
+                z = CASRDecl.h_Tx(FluidName, Prop1, Prop2, ref RR);
+            }  
+            else if(ucInpCode.ToUpper() == "PX")  
+            {  
+                z = CASRDecl.h_px(FluidName, Prop1, Prop2, ref RR);
+            }  
+            else if(ucInpCode.ToUpper() == "V_TV")  
+            {  
+                z = CASRDecl.h_V_Tv(FluidName, Prop1, Prop2, ref RR);
+            }  
+            else if(ucInpCode.ToUpper() == "V_TP")  
+            {  
+                // Temperature and pressure are first turned into a vapour volume in i, because the
+                // enthalpy routine takes temperature and volume.
+                CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref i);
+                z = CASRDecl.h_V_Tv(FluidName, Prop1, i, ref RR);
+            }  
+            else  
+	        {  
+                if(ucInpCode.ToUpper() == "L_TV")  
+		        {  
+                    z = CASRDecl.h_L_Tv(FluidName, Prop1, Prop2, ref RR);
+                }  
+                else if(ucInpCode.ToUpper() == "L_TP")  
+		        {  
+                    // A result below 1 means success, so only then is the liquid volume in i used
+                    // as the second input.
+                    if(CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref i) < 1)
+			        {  
+                        z = CASRDecl.h_L_Tv(FluidName, Prop1, i, ref RR);
+                    }  
+				    else
+                    {
+                        // Because z stays at -1 here, the check below still passes and this
+                        // bubble-point enthalpy is what gets returned when the liquid volume
+                        // lookup fails.
+                        CASRDecl.h_B_T(FluidName, Prop1, ref RR);
+                    }  
+                }  
+            }  
+            
+            // Below 1 counts as success. h is left null otherwise, so callers get nothing back.
+            if(z < 1)
+	        {  
+                ierr = 0;
+                h = RR;
+                h = ConvertUnits("-H", Units, FluidName, h, 0);
+            }  
+	        return h;
+        }  
+    }  
+}  

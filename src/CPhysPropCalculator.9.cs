@@ -1,0 +1,92 @@
+using System;
+using COMTHERMSRLib;
+
+
+namespace CLApplib
+{
+    public partial class CPhysPropCalculator
+    {
+        private dynamic ThermalConductivity(string FluidName, string InpCode, string Units = "",
+            dynamic Prop1 = null, dynamic Prop2 = null, double Prop3 = -(1e+35))
+        {
+            // -----------------------------------------------------
+            // Function ThermalConductivity returns the fluid thermal conductivity in specified Units.
+            // OUTPUT Thermal conductivity, in specified Units, as the function result.
+            // -------------------------------------------------
+
+            double V;
+            double H;
+            dynamic K;
+            int Method;
+            string cod;
+
+            // -1e+35 is the same unset marker used as the Prop3 default.
+            V = -(1e+35);
+            H = -(1e+35);
+            K = null;
+            Method = -1;
+            cod = InpCode;
+
+
+            // CalcProp may rewrite cod, Prop1 and Prop2 by reference, so the branches below use
+            // the adjusted code and inputs, not InpCode.
+            CalcProp(FluidName, InpCode, ref cod, Units, ref Prop1, ref Prop2, Prop3);
+            if (cod.ToUpper() == "B_T")
+            {
+
+                Method = CASRDecl.cond_B_T(FluidName, Prop1, ref V);
+
+            }
+            else if (cod.ToUpper() == "D_T")
+            {
+                Method = CASRDecl.cond_D_T(FluidName, Prop1, ref V);
+            }
+            else if (cod.ToUpper() == "C_T")
+            {
+                Method = CASRDecl.cond_C_T(FluidName, Prop1, ref V);
+            }
+            else if (cod.ToUpper() == "V_TV")
+            {
+                Method = CASRDecl.cond_V_Tv(FluidName, Prop1, Prop2, ref V);
+            }
+            else if (cod.ToUpper() == "V_TP")
+            {
+
+                CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref H);
+                // H holds the specific volume found from temperature and pressure, letting the T-v
+                // correlation serve a T-p request.
+                Method = CASRDecl.cond_V_Tv(FluidName, Prop1, H, ref V);
+            }
+            else if (cod.ToUpper() == "L_TV")
+            {
+                Method = CASRDecl.cond_L_Tv(FluidName, Prop1, Prop2, ref V);
+            }
+            else if (cod.ToUpper() == "L_TP")
+            {
+                if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref H) < 1)
+                {
+                    Method = CASRDecl.cond_L_Tv(FluidName, Prop1, H, ref V);
+                }
+                else
+                {
+
+                    // When the volume lookup does not return below 1, the value falls back to the
+                    // B_T correlation at the same temperature; Method stays -1, so this result is
+                    // still converted and returned.
+                    CASRDecl.cond_B_T(FluidName, Prop1, ref V);
+                }
+            }
+
+            // Only a Method below 1 produces a result; otherwise K stays null and null is
+            // returned.
+            if (Method < 1)
+            {
+                ierr = 0;
+                K = V;
+                K = ConvertUnits("-K", Units, FluidName, K, 0);
+            }
+
+            return K;
+        }
+    }
+}
