@@ -11,6 +11,7 @@ namespace CLApplib
         /// so callers can test for it.
         /// </summary>
         public const double dblUNDEF = -1e+35;
+        public const double NAN = -1e+35;
         public const float flUNDEF = -1e+35f;
         public const int iNULL_ASCII = 0;
         public const int iSIDE = 1;

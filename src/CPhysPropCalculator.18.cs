@@ -563,6 +563,17 @@ namespace CLApplib
             return Li ;
         }
 
+        /// <summary>
+        /// Converts a value of the quantity named by UnitType ("-P", "-T", ...) from the library's
+        /// units into Units; a value that is not numeric comes back unchanged.
+        /// </summary>
+        private dynamic ConvertUnits(string UnitType, string Units, string FluidName, dynamic InputValue, dynamic Unused)
+        {
+            if (!CAPPUtil.IsNumeric(InputValue))
+                return InputValue;
+            return UnitConvert(Convert.ToDouble(InputValue), UnitType, FluidName, psUnit, Units);
+        }
+
 
         //  lp stands for local path
 

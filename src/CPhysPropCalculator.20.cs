@@ -2,18 +2,6 @@ namespace CLApplib {
     using System;
     using static System.Math;
 
-    using static CLCommlib.Calculator;
-    using static CLCommlib.Constants;
-    using static CLCommlib.Functions;
-    using static CLCommlib.Tools;
-    using static CLCommlib.XSteam;
-    using static CLCommlib.Internals;
-	using static CLCommlib.ASR;
-    using static CLSetup.Setup;
-    using static CLSetup.Datasets;
-	using static CLCommlib.Sflib;
-	using static CLCommlib.Airlib;
-	using static CLCommlib.XAirlib;
 
     public partial class CPhysPropCalculator {
         //  ( * ***************** ENTHALPY **************************** * ) 

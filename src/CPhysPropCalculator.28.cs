@@ -1214,5 +1214,80 @@ namespace CLApplib
                 return PPD_SecondaryFluidPropertyRet;
             }
         }
+
+        /// <summary>
+        /// 1 for the secondary fluids that PPD_SecondaryFluidProperty has tables for, else 0.
+        /// </summary>
+        private long PPD_SecondaryFluidCheck(long lngFluidNo)
+        {
+            switch (lngFluidNo)
+            {
+                case 1L:
+                case 2L:
+                case 4L:
+                case 13L:
+                case 14L:
+                case 15L:
+                case 141L:
+                case 143L:
+                case 2000L:
+                case 2004L:
+                case 5139L:
+                    return 1L;
+                default:
+                    return 0L;
+            }
+        }
+
+        /// <summary>
+        /// Sum of auCoeff[i, j] * dblX^i * dblY^j over the whole table: i is the power of the
+        /// concentration term, j the power of the temperature term.
+        /// </summary>
+        private double PPD_MelinderInterpolation(double dblX, double dblY, double[,] auCoeff)
+        {
+            double dblSum = 0d;
+            for (int i = 0; i < auCoeff.GetLength(0); i++)
+            {
+                for (int j = 0; j < auCoeff.GetLength(1); j++)
+                    dblSum = dblSum + auCoeff[i, j] * Math.Pow(dblX, i) * Math.Pow(dblY, j);
+            }
+            return dblSum;
+        }
+
+        /// <summary>
+        /// Water viscosity in cP: the sum of auCoeff[0, j] * (T / 300 K)^auExp[0, j] gives uPa-s.
+        /// </summary>
+        private double PPD_WaterDynViscInterp(double dblTemp, double[,] auCoeff, double[,] auExp)
+        {
+            double dblSum = 0d;
+            for (int j = 0; j < auCoeff.GetLength(1); j++)
+                dblSum = dblSum + auCoeff[0, j] * Math.Pow((dblTemp + CelsiusToKelvinOffset) / 300d, auExp[0, j]);
+            return dblSum / 1000d;
+        }
+
+        /// <summary>
+        /// HyCool tables: column j holds a line in temperature, slope in row 0 and value at 0 C in
+        /// row 1 (rows 3 and 4 above the temperature in auTable[5, 0]), for the concentration in
+        /// row 2. The lines of the two columns that bracket dblConc (outside the grid, the two
+        /// nearest) are interpolated linearly in concentration.
+        /// </summary>
+        private double PPD_HyCool(double dblConc, double dblTemp, double[,] auTable)
+        {
+            int intRow = dblTemp > auTable[5, 0] ? 3 : 0;
+            int j = 1;
+            while (j < 4 && dblConc > auTable[2, j])
+                j++;
+            double dblY1 = auTable[intRow, j - 1] * dblTemp + auTable[intRow + 1, j - 1];
+            double dblY2 = auTable[intRow, j] * dblTemp + auTable[intRow + 1, j];
+            return dblY1 + (dblY2 - dblY1) * (dblConc - auTable[2, j - 1]) / (auTable[2, j] - auTable[2, j - 1]);
+        }
+
+        /// <summary>
+        /// HyCool viscosity in cP: the same lines as PPD_HyCool give ln of the viscosity.
+        /// </summary>
+        private double PPD_HyCoolVi(double dblConc, double dblTemp, double[,] auTable)
+        {
+            return Math.Exp(PPD_HyCool(dblConc, dblTemp, auTable));
+        }
     }
 }

@@ -28,7 +28,39 @@ namespace CLApplib
                         ppCRITICAL_PRESSURE = 17,
                         ppCRITICAL_TEMPERATURE = 18,
                         ppGLIDE = 19,
-                        ppFREEZING_POINT = 20
+                        ppFREEZING_POINT = 20,
+                        ppPRESSURE = 0,
+                        ppTEMPERATURE = 1,
+                        ppVAP_PRES_DERIV_TEMP = 21
+        };
+        /// <summary>
+        /// Quantity codes of the P-Q mixture lookup, the same codes GetPhysicalProperty switches on.
+        /// </summary>
+        private enum nPropId
+        {
+            TEMPERATURE_PQ = 1,
+                        RHOLIQSAT_PQ = 2,
+                        RHOVAPSAT_PQ = 3,
+                        LIQUIDTHERMCOND_PQ = 4,
+                        GASTHERMCOND_PQ = 5,
+                        LIQUIDCP_PQ = 6,
+                        GASCP_PQ = 7,
+                        LIQUIDVISCOSITY_PQ = 8,
+                        GASVISCOSITY_PQ = 9,
+                        LIQUIDHEATOFVAP_PQ = 10,
+                        LIQUIDSURFTENS_PQ = 11,
+                        LIQUIDENTHALPY_PQ = 12,
+                        GASENTHALPY_PQ = 13,
+                        LIQUIDENTROPY_PQ = 14,
+                        GASENTROPY_PQ = 15,
+                        QUALITY_PT = 19,
+                        TEMPERATURE_TRIPLE = 20,
+                        QUALITY_FIXED = 22,
+                        ENTHALPY_PQ = 23,
+                        DENSITY_PQ = 24,
+                        ENTROPY_PQ = 25,
+                        SOUNDSPEED_PQ = 26,
+                        SOUNDSPEEDV_PQ = 27
         };
         /// <summary>
         /// Phase of a fluid at a given condition; ppNotAppliable is the value for cases where no

@@ -152,27 +152,27 @@ namespace CLApplib
                 //calls GetPhysProp for each property
                 //Fill structure of CPhysProp with results
                 //Return structure with properties calculated
-                GetAllPhysProp.SaturationPressure = this.GetPhysProp(ppProperty.ppSATURATION_PRESSURE, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.SaturationTemperature = this.GetPhysProp(ppProperty.ppSATURATION_TEMPERATURE, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.CriticalPressure = this.GetPhysProp(ppProperty.ppCRITICAL_PRESSURE, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.CriticalTemperature = this.GetPhysProp(ppProperty.ppCRITICAL_TEMPERATURE, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.FreezingPoint = this.GetPhysProp(ppProperty.ppFREEZING_POINT, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.Glide = this.GetPhysProp(ppProperty.ppGLIDE, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.LatentHeat = this.GetPhysProp(ppProperty.ppLATENT_HEAT, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.MolecularWeight = this.GetPhysProp(ppProperty.ppMOLECULAR_WEIGHT, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.SurfaceTension = this.GetPhysProp(ppProperty.ppSURFACE_TENSION, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.DensityLiquid = this.GetPhysProp(ppProperty.ppDENSITY_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.DensityVapor = this.GetPhysProp(ppProperty.ppDENSITY_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.EnthalpyLiquid = this.GetPhysProp(ppProperty.ppENTHALPY_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.EnthalpyVapor = this.GetPhysProp(ppProperty.ppENTHALPY_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.EntropyLiquid = this.GetPhysProp(ppProperty.ppENTROPY_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.EntropyVapor = this.GetPhysProp(ppProperty.ppENTROPY_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.SpecificHeatLiquid = this.GetPhysProp(ppProperty.ppSPECIFIC_HEAT_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.SpecificHeatVapor = this.GetPhysProp(ppProperty.ppSPECIFIC_HEAT_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.ThermalConductivityLiquid = this.GetPhysProp(ppProperty.ppTHERMAL_CONDUCTIVITY_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.ThermalConductivityVapor = this.GetPhysProp(ppProperty.ppTHERMAL_CONDUCTIVITY_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.ViscosityLiquid = this.GetPhysProp(ppProperty.ppVISCOSITY_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit);
-                GetAllPhysProp.ViscosityVapor = this.GetPhysProp(ppProperty.ppVISCOSITY_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit);
+                GetAllPhysProp.set_SaturationPressure(this.GetPhysProp(ppProperty.ppSATURATION_PRESSURE, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_SaturationTemperature(this.GetPhysProp(ppProperty.ppSATURATION_TEMPERATURE, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_CriticalPressure(this.GetPhysProp(ppProperty.ppCRITICAL_PRESSURE, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_CriticalTemperature(this.GetPhysProp(ppProperty.ppCRITICAL_TEMPERATURE, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_FreezingPoint(this.GetPhysProp(ppProperty.ppFREEZING_POINT, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_Glide(this.GetPhysProp(ppProperty.ppGLIDE, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_LatentHeat(this.GetPhysProp(ppProperty.ppLATENT_HEAT, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_MolecularWeight(this.GetPhysProp(ppProperty.ppMOLECULAR_WEIGHT, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_SurfaceTension(this.GetPhysProp(ppProperty.ppSURFACE_TENSION, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_DensityLiquid(this.GetPhysProp(ppProperty.ppDENSITY_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_DensityVapor(this.GetPhysProp(ppProperty.ppDENSITY_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_EnthalpyLiquid(this.GetPhysProp(ppProperty.ppENTHALPY_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_EnthalpyVapor(this.GetPhysProp(ppProperty.ppENTHALPY_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_EntropyLiquid(this.GetPhysProp(ppProperty.ppENTROPY_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_EntropyVapor(this.GetPhysProp(ppProperty.ppENTROPY_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_SpecificHeatLiquid(this.GetPhysProp(ppProperty.ppSPECIFIC_HEAT_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_SpecificHeatVapor(this.GetPhysProp(ppProperty.ppSPECIFIC_HEAT_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_ThermalConductivityLiquid(this.GetPhysProp(ppProperty.ppTHERMAL_CONDUCTIVITY_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_ThermalConductivityVapor(this.GetPhysProp(ppProperty.ppTHERMAL_CONDUCTIVITY_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_ViscosityLiquid(this.GetPhysProp(ppProperty.ppVISCOSITY_LIQUID, sngT, sngP, sngX, iSIDE, ref sUnit));
+                GetAllPhysProp.set_ViscosityVapor(this.GetPhysProp(ppProperty.ppVISCOSITY_VAPOR, sngT, sngP, sngX, iSIDE, ref sUnit));
                 return GetAllPhysProp;
             }
 

@@ -3,7 +3,7 @@ namespace CLApplib
 public partial class CPhysPropCalculator
 {
 #region TD functions
-	private object Temperature(string FluidName, string InpCode, string Units = "", dynamic Prop1 = null, dynamic Prop2 = null, double Prop3 = -1e+35)
+	private dynamic Temperature(string FluidName, string InpCode, string Units = "", dynamic Prop1 = null, dynamic Prop2 = null, double Prop3 = -1e+35)
 	{
 		double Phase = -1e+35;
 		string PC = null;

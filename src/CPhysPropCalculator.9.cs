@@ -1,5 +1,4 @@
 using System;
-using COMTHERMSRLib;
 
 
 namespace CLApplib
