@@ -36,11 +36,10 @@ namespace CLApplib
 			try
 			{
 
-				// The saturation look-ups take Prop2 from the caller, not press, so the caller
-				// must preset Prop2 with the pressure value the call needs.
-				CASRDecl.T_B_p(FluidName, (dynamic)Prop2, ref Ty);
+				// The bubble and dew temperatures at the given pressure.
+				CASRDecl.T_B_p(FluidName, press, ref Ty);
 
-				CASRDecl.T_D_p(FluidName, (dynamic)Prop2, ref Dy);
+				CASRDecl.T_D_p(FluidName, press, ref Dy);
 
 				CASRDecl.h_B_T(FluidName, Ty, ref hL);
 				CASRDecl.h_D_T(FluidName, Dy, ref hV);

@@ -13,6 +13,9 @@ namespace CLApplib
             int i1 = 0;
             int i2 = 0;
             try {
+                // The checks below are for this call alone, so an error left by an earlier call
+                // is cleared first.
+                ierr = 0;
 
                 ChkInProp(Prop1, ref i1);
 
@@ -37,7 +40,7 @@ namespace CLApplib
                     return;
                 }
 
-                // A path error set above, or any earlier error, stops the calculation before the
+                // A path error or an invalid input found above stops the calculation before the
                 // phase code is worked out.
                 if (ierr > 0)
                     return;

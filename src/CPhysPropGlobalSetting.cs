@@ -16,6 +16,9 @@ namespace CLApplib
 
         public void SetPhysPropWorkingDrive(string sWorkingDrive)
         {
+            // The drive twin of SetPhysPropWorkingFolder: on Windows "D:" selects that drive,
+            // elsewhere the value is a root or mount point.
+            Environment.CurrentDirectory = sWorkingDrive;
         }
 
         /// <summary>
