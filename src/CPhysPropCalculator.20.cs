@@ -2,7 +2,6 @@ namespace CLApplib {
     using System;
     using static System.Math;
 
-
     public partial class CPhysPropCalculator {
         //  ( * ***************** ENTHALPY **************************** * ) 
         dynamic Enthalpy(String FluidName, String InpCode, String Units = "", dynamic Prop1 = null, dynamic Prop2 = null, double Prop3 = -1.000000E35) {
