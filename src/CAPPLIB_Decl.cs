@@ -144,24 +144,23 @@ namespace CLApplib
 
             // Removes NUL padding so the fragment search runs on the visible text only.
             sStr1 = sStr.Replace(Chr(0), "");
-            // The comparison is "> 0", so a fragment counts only when it appears after the first
-            // character.
-            if (sStr1.IndexOf(sERR1) > 0)
+            // A fragment counts wherever it appears, the first character included.
+            if (sStr1.IndexOf(sERR1) >= 0)
             {
                 iCode = Convert.ToInt32(ppError.ppaNotReadData);
                 return iCode;
             }
-            else if (sStr1.IndexOf(sERR2) > 0)
+            else if (sStr1.IndexOf(sERR2) >= 0)
             {
                 iCode = Convert.ToInt32(ppError.ppNotOpenBnr);
                 return iCode;
             }
-            else if (sStr1.IndexOf(sERR3) > 0)
+            else if (sStr1.IndexOf(sERR3) >= 0)
             {
                 iCode = Convert.ToInt32(ppError.ppNotValidProperty);
                 return iCode;
             }
-            else if (sStr1.IndexOf(sERR4) > 0)
+            else if (sStr1.IndexOf(sERR4) >= 0)
             {
                 iCode = Convert.ToInt32(ppError.ppFluidNotSet);
                 return iCode;

@@ -12,7 +12,7 @@ namespace CLApplib.Tests
         [InlineData("E2: Could not open file", 1010)]
         [InlineData("E3: Not valid\0\0", 1020)]
         [InlineData("E4: Fluid not set", 1030)]
-        [InlineData("Could not open file", -1)]   // a fragment counts only after the first character
+        [InlineData("Could not open file", 1010)]   // a fragment at the first character counts too
         [InlineData("E5: something else", -1)]
         public void GetErrCodeFromStrMsg_MapsTheKnownFragments(string sMsg, int iCode)
         {
