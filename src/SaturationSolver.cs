@@ -17,7 +17,7 @@ namespace CLApplib
                                     ref double p,
                                     ref double v)
         {
-            Int16 retValue = 1;
+            Int16 retValue = 0;
             bool isConverged = false;
             double pressure = dblUNDEF, calcTemperature = dblUNDEF, specificVolume = dblUNDEF, trialTemperature = dblUNDEF;
             int iteration = -1;
@@ -80,6 +80,8 @@ namespace CLApplib
             }
             catch
             {
+                retValue = 1;
+                p = dblUNDEF;
                 return retValue;
             }
         }
@@ -94,7 +96,7 @@ namespace CLApplib
                                     ref double p,
                                     ref double v)
         {
-            Int16 retValue = 1;
+            Int16 retValue = 0;
             bool isConverged = false;
             double pressure = dblUNDEF, calcTemperature = dblUNDEF, specificVolume = dblUNDEF, trialTemperature = dblUNDEF;
             int iteration = -1;
@@ -152,6 +154,8 @@ namespace CLApplib
             }
             catch
             {
+                retValue = 1;
+                p = dblUNDEF;
                 return retValue;
             }
         }
