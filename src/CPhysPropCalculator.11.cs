@@ -23,8 +23,7 @@ namespace CLApplib
             // test sInpCode, not InpCode.
             CalcProp(FluidName, InpCode, ref sInpCode, Units, ref Prop1, ref Prop2, Prop3);
 
-            // An input code matching none of these branches leaves iErr at -1, which still passes
-            // the check below with v at its initial value.
+            // An input code matching none of these branches gets a failure code, so x stays null.
             if (sInpCode.ToUpper() == "B_T")
             {
                 iErr = CASRDecl.v_B_T(FluidName, Prop1, ref v);
@@ -58,6 +57,7 @@ namespace CLApplib
             else if (sInpCode.ToUpper() == "CRIT") iErr = CASRDecl.v_crit(FluidName, ref v);
             else if (sInpCode.ToUpper() == "MIN") iErr = CASRDecl.vmin(FluidName, ref v);
             else if (sInpCode.ToUpper() == "MAX") iErr = CASRDecl.vmax(FluidName, ref v);
+            else iErr = 3;
 
             // Zero and negative codes both count as success here.
             if (iErr < 1)

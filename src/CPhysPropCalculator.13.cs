@@ -65,9 +65,12 @@ namespace CLApplib
                     CASRDecl.visc_B_T(FluidName, Prop1, ref tempresult);
                 }
             }
+            else
+            {
+                retcode = 3;
+            }
 
-            // Codes below 1 count as success; an unmatched input code leaves retcode at -1 and
-            // therefore also passes, returning the -1e35 sentinel converted.
+            // Codes below 1 count as success; an unmatched input code gets 3 and returns null.
             if (retcode < 1)
             {
                 ierr = 0;

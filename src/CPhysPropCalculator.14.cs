@@ -72,7 +72,12 @@ namespace CLApplib
                     CASRDecl.cp_B_T(FluidName, Prop1, ref Looseval);
                 };
             }
-            // RC starts at -1, so a branch that does not assign it still passes this test.
+            else
+            {
+                RC = 3;
+            }
+            // RC starts at -1, so a branch that does not assign it still passes this test; an
+            // unmatched code gets 3 and fails it.
             if (RC < 1)
             {
                 ierr = 0;

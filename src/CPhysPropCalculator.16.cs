@@ -43,7 +43,7 @@ namespace CLApplib {
 				if (CASRDecl.v_L_Tp (FluidName, (dynamic) Prop1, (dynamic) Prop2, ref enthalpy) < 1) {
 					PhasePoint = CASRDecl.ka_L_Tv (FluidName, (dynamic) Prop1, enthalpy, ref prop);
 				} else {
-					CASRDecl.cv_B_T (FluidName, (dynamic) Prop1, ref prop);
+					PhasePoint = CASRDecl.ka_B_T (FluidName, (dynamic) Prop1, ref prop);
 				}
 			}
 			// A result is returned only when the phase code is below 1; otherwise null. An

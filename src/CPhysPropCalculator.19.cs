@@ -90,6 +90,8 @@ namespace CLApplib {
 					// Fallback leaves r at -1, so the result is not reported as OK.
 					CASRDecl.surf_B_T(FluidName, Prop1, ref x);
 				}
+			} else {
+				r = 3;
 			}
 			// Process results
 			if (r < 1) { // all OK

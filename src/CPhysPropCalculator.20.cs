@@ -63,10 +63,9 @@ namespace CLApplib {
                     }  
 				    else
                     {
-                        // Because z stays at -1 here, the check below still passes and this
-                        // bubble-point enthalpy is what gets returned when the liquid volume
-                        // lookup fails.
-                        CASRDecl.h_B_T(FluidName, Prop1, ref RR);
+                        // When the liquid volume lookup fails, the bubble-point enthalpy is
+                        // returned, if its own lookup succeeds.
+                        z = CASRDecl.h_B_T(FluidName, Prop1, ref RR);
                     }  
                 }  
             }  

@@ -44,8 +44,9 @@ namespace CLApplib
                     k = CASRDecl.s_L_Tv(FluidName, (dynamic)Prop1, val2, ref val);
                 else
                     CASRDecl.s_B_T(FluidName, (dynamic)Prop1, ref val);
-            // k starts at -1, so a code with no matching branch still passes this test and returns
-            // the unset -1e+35 converted.
+            else
+                k = 3;
+            // A code with no matching branch gets 3, so null is returned.
             if (k < 1)
             {
                 ierr = 0;

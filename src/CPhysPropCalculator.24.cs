@@ -36,12 +36,12 @@ namespace CLApplib
 
             else if (InpCode2.ToUpper() == "TX")
             {
-                IFLAG1 = CASRDecl.h_Tx(FluidName, Prop1, Prop2, ref a);
+                IFLAG1 = CASRDecl.sn_Tx(FluidName, Prop1, Prop2, ref a);
             }
 
             else if (InpCode2.ToUpper() == "PX")
             {
-                IFLAG1 = CASRDecl.h_px(FluidName, Prop1, Prop2, ref a);
+                IFLAG1 = CASRDecl.sn_px(FluidName, Prop1, Prop2, ref a);
             }
 
             else if (InpCode2.ToUpper() == "V_TV")

@@ -70,10 +70,15 @@ namespace CLApplib
                 {
 
                     // When the volume lookup does not return below 1, the value falls back to the
-                    // B_T correlation at the same temperature; Method stays -1, so this result is
-                    // still converted and returned.
-                    CASRDecl.cond_B_T(FluidName, Prop1, ref V);
+                    // B_T correlation at the same temperature, and its code decides whether this
+                    // result is converted and returned.
+                    Method = CASRDecl.cond_B_T(FluidName, Prop1, ref V);
                 }
+            }
+            else
+            {
+                // An unrecognised code takes the failure path, as in Pressure and Temperature.
+                Method = 3;
             }
 
             // Only a Method below 1 produces a result; otherwise K stays null and null is

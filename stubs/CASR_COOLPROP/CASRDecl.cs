@@ -111,6 +111,7 @@ namespace CASR_COOLPROP
         private static double Vx(Fluid f, double T, double x) { return Tx(f, T, x, (p, Tb, Td) => (1 - x) * VL(f, Tb) + x * f.Rs * Td / p); }
         private static double Hx(Fluid f, double T, double x) { return Tx(f, T, x, (p, Tb, Td) => (1 - x) * HL(f, Tb) + x * HV(f, Td)); }
         private static double Sx(Fluid f, double T, double x) { return Tx(f, T, x, (p, Tb, Td) => (1 - x) * SL(f, Tb) + x * SD(f, Td)); }
+        private static double Wx(Fluid f, double T, double x) { return Tx(f, T, x, (p, Tb, Td) => (1 - x) * SnL(f, Tb) + x * SnV(f, Td)); }
         private static double Tpx(Fluid f, double p, double x) { return x >= 0 && x <= 1 ? TB(f, p) + x * f.g : double.NaN; }
         #endregion
 
@@ -127,6 +128,8 @@ namespace CASR_COOLPROP
         public static int h_px(string name, double p, double x, ref double h) { return Set(name, f => Hx(f, Tpx(f, p, x), x), ref h); }
         public static int s_Tx(string name, double T, double x, ref double s) { return Set(name, f => Sx(f, T, x), ref s); }
         public static int s_px(string name, double p, double x, ref double s) { return Set(name, f => Sx(f, Tpx(f, p, x), x), ref s); }
+        public static int sn_Tx(string name, double T, double x, ref double w) { return Set(name, f => Wx(f, T, x), ref w); }
+        public static int sn_px(string name, double p, double x, ref double w) { return Set(name, f => Wx(f, Tpx(f, p, x), x), ref w); }
         public static int p_crit(string name, ref double p) { return Set(name, f => f.pc, ref p); }
         public static int T_crit(string name, ref double T) { return Set(name, f => f.Tc, ref T); }
         public static int v_crit(string name, ref double v) { return Set(name, f => f.Zc * f.Rs * f.Tc / f.pc, ref v); }
