@@ -293,7 +293,7 @@ namespace CLApplib
                     iValidInputCount = iValidInputCount + 1;
                 }
 
-                if (dblQuality >= 0 && dblQ <= 1)
+                if (dblQuality >= 0 && dblQuality <= 1)
                 {
                     blnQ = true;
                     iValidInputCount = iValidInputCount + 1;
@@ -518,9 +518,9 @@ namespace CLApplib
                                 //Determine Pressure dependency (@ T (temperature) = Const)
                                 if (iPhysQuantity == (int)ppProperty.ppVAP_PRES_DERIV_TEMP)
                                 {
-                                    // For the dp/dT quantity, the value from the flash call is
-                                    // returned as the result.
-                                    PhysPropDirect = dblZ;//dpdt
+                                    // For the dp/dT quantity, the slope of the vapour pressure
+                                    // curve at temperature dblX is returned, in Pa/K.
+                                    PhysPropDirect = (Pressure(pc, "B_T", psConv, dblX + 0.01, null, -1e+35) - Pressure(pc, "B_T", psConv, dblX - 0.01, null, -1e+35)) / 0.02;//dpdt
                                 }
                                 else
                                 {

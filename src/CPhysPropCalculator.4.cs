@@ -234,9 +234,8 @@ namespace CLApplib
 							rounded = (double)v;
 
 						// Spread is the PVAP temperature minus the PLIQ temperature. If either
-						// lookup failed or was negative it stays -1e+35, so the difference is not
-						// a valid spread and no check here catches that.
-						v = osa - rounded;
+						// lookup failed or was negative it stays -1e+35, and so does the spread.
+						v = (osa == -1e+35 || rounded == -1e+35) ? -1e+35 : osa - rounded;
 
 
 						// Outside 0..1 the fluid is single-phase, so only a zero spread is

@@ -138,9 +138,8 @@ namespace CLApplib
                         if (CAPPUtil.IsNumeric(oDummy))
                             dblTL = oDummy;
                         // The difference of the "PVAP" and "PLIQ" results; if either call gives no
-                        // number, the -1e+35 marker enters the subtraction and the result is not a
-                        // usable value.
-                        dblValue = dblT - dblTL;
+                        // number, the result is the -1e+35 marker.
+                        dblValue = (dblT == -1e+35 || dblTL == -1e+35) ? -1e+35 : dblT - dblTL;
                         break;
                     case 20: // Triple-point temperature in C
                         // No input values are passed; only the fluid name determines the result.

@@ -41,8 +41,8 @@ namespace CLApplib
                     if (Math.Round(dblProp2, 6) == 0.0)
                     {
                         dblValue = dblTboil;  // liquid
-                        // Saturation temperatures are returned shifted by CelsiusToKelvinOffset.
-                        // The triple-point case further down returns its value without this shift.
+                        // Saturation temperatures are returned shifted by CelsiusToKelvinOffset,
+                        // and so is the triple-point temperature further down.
                         return dblValue - CelsiusToKelvinOffset;
                     }
                     else if (Math.Round(dblProp2 - 1, 6) == 0.0 || Math.Round((dblProp2 / -1e35) - 1, 6) == 0.0)
@@ -156,7 +156,7 @@ namespace CLApplib
                     case (long)(nPropId.TEMPERATURE_TRIPLE):
                         obj = Temperature(sFluidName, "trip", sText);
                         if (CAPPUtil.IsNumeric(obj))
-                            dblValue = (double)obj;
+                            dblValue = (double)obj - CelsiusToKelvinOffset;
                         break;
                     case (long)(nPropId.QUALITY_FIXED):
                         // Echoes the requested quality unchanged.

@@ -108,6 +108,8 @@ namespace CLApplib.Tests
             Near(Model.PsatR407C(Model.T0 - Model.R407CGlide / 2), Prop(R407C, P.ppSATURATION_PRESSURE, 0, Model.UNDEF, 1));
             Near(Model.R407CGlide, Prop(R407C, P.ppGLIDE, 0, Model.UNDEF, 0));
             Assert.Equal("C", Unit);
+            // Above the critical temperature there are no saturation temperatures, so no glide.
+            Assert.Equal(Model.UNDEF, Prop(R134a, P.ppGLIDE, 150, Model.UNDEF, 0));
         }
 
         [Fact]
@@ -131,6 +133,8 @@ namespace CLApplib.Tests
             // 1 bar at 0 C is below it: superheated ideal-gas vapour.
             Near(1e5 / (Model.R134aGasConst * Model.T0), Prop(R134a, P.ppDENSITY_VAPOR, 0, 1e5, Model.UNDEF));
             Assert.Equal(Model.UNDEF, Prop(R134a, P.ppDENSITY_LIQUID, 0, 1e5, Model.UNDEF));
+            // dp/dT of the vapour pressure curve: Psat A Tc / T^2.
+            Near(Model.PsatR134a(Model.T0) * 5.373 * 1.3268 * 374.21 / (Model.T0 * Model.T0), Prop(R134a, P.ppVAP_PRES_DERIV_TEMP, 0, 5e5, Model.UNDEF), 1e-4);
         }
 
         [Fact]
