@@ -5,8 +5,8 @@ namespace CLApplib
     public partial class CPhysPropCalculator
     {
         /// <summary>
-        /// Records failures in ierr and herr and returns normally. The catch block swallows any
-        /// exception thrown here, so callers must check ierr rather than expect one.
+        /// Records failures in ierr and herr and returns normally. The catch block records any
+        /// exception thrown here the same way, so callers must check ierr rather than expect one.
         /// </summary>
         void CalcProp(string FluidName, string InpCode, ref string PPFCode, string Units, ref dynamic Prop1, ref dynamic Prop2, double quality = -1E+35)
         {
@@ -51,12 +51,15 @@ namespace CLApplib
             }
 
             catch {
+                ierr = 1;
+                herr = Trim2("Invalid inputs");
             }
         }
 
         void CalcSetup(string FluidName, string InpCode, string Units, dynamic Prop1, dynamic Prop2)
         {
             if (FluidName.Trim() == "") {
+                ierr = 1;
                 herr = Trim2("Invalid inputs");
                 return;
             }

@@ -16,13 +16,13 @@ namespace CLApplib
             if (iflag == 0)
             {
                 Temp = Convert.ToString(Prop);
-                xTemp = Convert.ToDouble(Prop);
                 if (((Temp.Trim().Length) == (0)))
                 {
                     iflag = 2;
                 }
                 else
                 {
+                    xTemp = Convert.ToDouble(Prop);
                     // "0.0" converts to zero but differs from "0", so it is reported invalid.
                     if (((xTemp) == (0)) && ((Temp) != ("0")))
                     {
