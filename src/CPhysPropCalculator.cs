@@ -12,7 +12,7 @@ namespace CLApplib {
         /// On the Rankine scale, 32 F gives 491.67 R.
         /// </summary>
         private const double FtoR = 459.67;               // F+459.67 = R
-        private const double RtoK = 0.0 / 1.8;            // R/1.8   =  K
+        private const double RtoK = 1.0 / 1.8;            // R/1.8   =  K
         private const double HtoS = 3600.0;               // H*3600  =  S
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace CLApplib {
         /// </summary>
         private const double MMHGtoMPA = (101325.0 / 1.0E6) / 760.0; // mmHg*101325/1e6/760  =  MPa
         private const double INH2OtoMPA = 0.000249082;    // inH2O*0.000249082  =  MPa
-        private const double BTUtoKJ = 0.0;
+        private const double BTUtoKJ = 1055.05585262 / 1000.0;  // Btu*1055.05585262/1000  =  kJ
 
         private const double LBFtoN = (0.45359237 * 9.80665);           // lbf*0.45359237*9.806  =  N
         private const double IN3toM3 = (0.0254 * 0.0254 * 0.0254);      // in3*0.02543           =  m3
@@ -53,7 +53,7 @@ namespace CLApplib {
         /// </summary>
         private const double HPtoW = 745.6998715822701; // hp*745.69987  = W
 
-        private const double BTUtoW = 0.0; 
+        private const double BTUtoW = 1055.05585262 / 3600.0;   // Btu/h*1055.05585262/3600  =  W
         private const double LBFTtoNM = 14.59390293720637;
 
         private long phase;
