@@ -28,7 +28,7 @@ namespace CLApplib
 
         public static string PH_Status(string FluidName, double press, double enth, ref object Prop1, ref object Prop2)
         {
-			double hL = -1e35, hV = -1e35, Ty = -1e35, Dy = -1e35, v = -1e35, vy = -1e35, y = -1e35;
+			double hL = -1e35, hV = -1e35, tBub = -1e35, tDew = -1e35, quality = -1e35, temp = -1e35, vol = -1e35;
 			string status = "";
 
 			// Any exception yields an empty status, and Prop1 and Prop2 may then be partly
@@ -37,44 +37,44 @@ namespace CLApplib
 			{
 
 				// The bubble and dew temperatures at the given pressure.
-				CASRDecl.T_B_p(FluidName, press, ref Ty);
+				CASRDecl.T_B_p(FluidName, press, ref tBub);
 
-				CASRDecl.T_D_p(FluidName, press, ref Dy);
+				CASRDecl.T_D_p(FluidName, press, ref tDew);
 
-				CASRDecl.h_B_T(FluidName, Ty, ref hL);
-				CASRDecl.h_D_T(FluidName, Dy, ref hV);
+				CASRDecl.h_B_T(FluidName, tBub, ref hL);
+				CASRDecl.h_D_T(FluidName, tDew, ref hV);
 
 				if (enth > hV)
 				{
-					CASRDecl.Tv_V_hp(FluidName, enth, press, ref vy, ref y);
-					Prop1 = vy;
-					Prop2 = y;
+					CASRDecl.Tv_V_hp(FluidName, enth, press, ref temp, ref vol);
+					Prop1 = temp;
+					Prop2 = vol;
 					status = "V_TV";
 				}
                 else if (enth < hL)
 				{
 					// A return value below 1 from the liquid solver means a single-phase liquid
-					// state was found; otherwise the point is reported as saturated liquid at Ty.
-					if (CASRDecl.Tv_L_hp(FluidName, enth, press, ref vy, ref y) < 1)
+					// state was found; otherwise the point is reported as saturated liquid at tBub.
+					if (CASRDecl.Tv_L_hp(FluidName, enth, press, ref temp, ref vol) < 1)
 					{
-						Prop1 = vy;
-						Prop2 = y;
+						Prop1 = temp;
+						Prop2 = vol;
 						status = "L_TV";
 					}
 					else
 					{
-						Prop1 = Ty;
+						Prop1 = tBub;
 						status = "B_T";
 					}
 				}
 				else if (Math.Round((enth - hV), 6) == 0)
 				{
-					Prop1 = Dy;
+					Prop1 = tDew;
 					status = "D_T";
 				}
 				else if (Math.Round((enth - hL), 6) == 0)
 				{
-					Prop1 = Ty;
+					Prop1 = tBub;
 					status = "B_T";
 				}
 				else
@@ -82,9 +82,9 @@ namespace CLApplib
 					// Vapour fraction as a linear share of the saturated enthalpy span, e.g.
 					// hL=100, hV=300, enth=250 gives 0.75; it always falls strictly between 0 and
 					// 1, since both endpoints are handled before this branch.
-					v = (enth - hL) / (hV - hL);
+					quality = (enth - hL) / (hV - hL);
 					Prop1 =  press;
-					Prop2 = v;
+					Prop2 = quality;
 					status = "PX";
 				}
 				return status;
@@ -101,7 +101,7 @@ namespace CLApplib
 
 			// State of fluid defined by temperature and enthalpy
 
-			double hL = -1e35, hV = -1e35, v = -1e35, vy = -1e35, x = -1e35;
+			double hL = -1e35, hV = -1e35, press = -1e35, quality = -1e35, vol = -1e35;
 			string status = "";
 
 			try
@@ -111,17 +111,17 @@ namespace CLApplib
 
 				if (enth > hV)
 				{
-					SaturationSolver.VaporPressureFromEnthalpy(FluidName, temp, enth, ref v, ref x);
+					SaturationSolver.VaporPressureFromEnthalpy(FluidName, temp, enth, ref press, ref vol);
 					Prop1 = temp;
-					Prop2 = x;;
+					Prop2 = vol;
 					status = "V_TV";
 				}
                 else if (enth < hL)
 				{
-					if (SaturationSolver.LiquidPressureFromEnthalpy(FluidName, temp, enth, ref v, ref x) < 1)
+					if (SaturationSolver.LiquidPressureFromEnthalpy(FluidName, temp, enth, ref press, ref vol) < 1)
 					{
 						Prop1 = temp;
-						Prop2 = x;
+						Prop2 = vol;
 						
 						status = "L_TV";
 					}
@@ -149,9 +149,9 @@ namespace CLApplib
 					
 					// Quality from enthalpy at fixed temperature, same linear rule as in the
 					// pressure case.
-					vy = (enth - hL) / (hV - hL);	
+					quality = (enth - hL) / (hV - hL);	
 					Prop1 = temp;
-					Prop2 = vy;
+					Prop2 = quality;
 					status = "TX";
 				}
 				

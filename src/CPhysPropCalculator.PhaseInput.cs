@@ -9,17 +9,17 @@ namespace CLApplib {
     int iflag1, int iflag2, double q = -1e+35) {
       //'++ Purpose: Determines input codes and checks for proper inputs.
       // Calculates state variables from one or two known state variables.
-      double a = -1e+35;
+      double dblV = -1e+35;
       // Every state variable starts at -1e+35, which this file uses as "not set". The quality
       // tests below round q against that same value to tell whether a quality was given.
-      double h = -1e+35;
-      double i = -1e+35;
-      double k = -1e+35;
-      double p = -1e+35;
-      double s = -1e+35;
-      string t = "";
-      string v = "";
-      string x = "";
+      double dblE = -1e+35;
+      double dblH = -1e+35;
+      double dblP = -1e+35;
+      double dblS = -1e+35;
+      double dblT = -1e+35;
+      string sLast = "";
+      string sVar1 = "";
+      string sVar2 = "";
       string sOut = ""; string sOutput = "";
 
       // The code is upper-cased and trimmed before any match, so lower-case or padded codes reach
@@ -30,104 +30,104 @@ namespace CLApplib {
         return sOutput;
 
       //'++ Turns the inputs into variable names and check inputs for proper phase.
-      v = sOut.Substring(0, 1);
-      x = "";
+      sVar1 = sOut.Substring(0, 1);
+      sVar2 = "";
       if (sOut.Length == 2)
-        x = sOut.Substring(1, 1);
+        sVar2 = sOut.Substring(1, 1);
       if (sOut.Length == 3) {
-        t = sOut.Substring(sOut.Length - 1);
-        if (t == "&" || t == "<" || t == ">")
-          x = sOut.Substring(1, 1);
+        sLast = sOut.Substring(sOut.Length - 1);
+        if (sLast == "&" || sLast == "<" || sLast == ">")
+          sVar2 = sOut.Substring(1, 1);
       }
       // For TP and PT the second letter always becomes the second variable, even though the length
       // checks above may not have set one.
       if (sOut.Substring(0, 2) == "TP" || sOut.Substring(0, 2) == "PT") {
-        x = sOut.Substring(1, 1);       //'++ 2nd variable
+        sVar2 = sOut.Substring(1, 1);       //'++ 2nd variable
       }
 
-      //Prop 1 Inputs.MATCH Case v
-      if (v == "T") {
-        s = Prop1;
+      //Prop 1 Inputs.MATCH Case sVar1
+      if (sVar1 == "T") {
+        dblT = Prop1;
         if (!boCheckFlag(iflag1))    // '++ related with to ppPROP1_MISSING
           return sOutput;
-      } else if (v == "P") {
-        k = Prop1;
+      } else if (sVar1 == "P") {
+        dblP = Prop1;
         if (!boCheckFlag(iflag1))
           return sOutput;
-      } else if (v == "D") {
+      } else if (sVar1 == "D") {
         // Density is turned into specific volume, and the code gets a V, so later matching treats
-        // D inputs as V inputs. For example, D = 800 gives a = 0.00125. This happens only for
+        // D inputs as V inputs. For example, D = 800 gives dblV = 0.00125. This happens only for
         // two-letter codes with a nonzero density.
         if (Prop1 != 0 && sOut.Length == 2) {
-          a = 1 / Prop1;
+          dblV = 1 / Prop1;
           sOut = CAPPUtil.Mid(sOut, 1, Convert.ToChar("V"));
         }
         if (!boCheckFlag(iflag1))
           return sOutput;
-      } else if (v == "V") {
-        a = Prop1;
+      } else if (sVar1 == "V") {
+        dblV = Prop1;
         if (!boCheckFlag(iflag1))
           return sOutput;
-      } else if (v == "E") {
-        h = Prop1;
+      } else if (sVar1 == "E") {
+        dblE = Prop1;
         if (!boCheckFlag(iflag1))
           return sOutput;
-      } else if (v == "H") {
-        i = Prop1;
+      } else if (sVar1 == "H") {
+        dblH = Prop1;
         if (!boCheckFlag(iflag1))
           return sOutput;
-      } else if (v == "S") {
-        p = Prop1;
+      } else if (sVar1 == "S") {
+        dblS = Prop1;
         if (!boCheckFlag(iflag1))
           return sOutput;
-      } else if (v == "Q") {
+      } else if (sVar1 == "Q") {
         q = Prop1;
         if (!boCheckFlag(iflag1))
           return sOutput;
-      }   // '++ end of MATCH Case v
+      }   // '++ end of MATCH Case sVar1
 
-      //Prop 2 Inputs .MATCH Case x
-      if (x == "T") {
-        s = Prop2;
+      //Prop 2 Inputs .MATCH Case sVar2
+      if (sVar2 == "T") {
+        dblT = Prop2;
         if (!boCheckFlag(iflag2))
           return sOutput;
-      } else if (x == "P") {
-        k = Prop2;
+      } else if (sVar2 == "P") {
+        dblP = Prop2;
         if (!boCheckFlag(iflag2))
           return sOutput;
-      } else if (x == "D") {
+      } else if (sVar2 == "D") {
         if (Prop2 != 0 && sOut.Length == 2) {
-          a = 1 / Prop2;
+          dblV = 1 / Prop2;
           sOut = CAPPUtil.Mid(sOut, 1, Convert.ToChar("V"));
         }
         if (!boCheckFlag(iflag2))
           return sOutput;
-      } else if (x == "V") {
-        a = Prop2;
+      } else if (sVar2 == "V") {
+        dblV = Prop2;
         if (!boCheckFlag(iflag2))
           return sOutput;
-      } else if (x == "E") {
-        h = Prop2;
+      } else if (sVar2 == "E") {
+        dblE = Prop2;
         if (!boCheckFlag(iflag2))
           return sOutput;
-      } else if (x == "H") {
-        i = Prop2;
+      } else if (sVar2 == "H") {
+        dblH = Prop2;
         if (!boCheckFlag(iflag2))
           return sOutput;
-      } else if (x == "S") {
-        p = Prop2;
+      } else if (sVar2 == "S") {
+        dblS = Prop2;
         if (!boCheckFlag(iflag2))
           return sOutput;
-      } else if (x == "Q") {
+      } else if (sVar2 == "Q") {
         q = Prop2;
         if (!boCheckFlag(iflag2))
           return sOutput;
-      }  // '++ End of MATCH Case x
+      }  // '++ End of MATCH Case sVar2
 
       //' Checks for valid temperature input.
-      if (v == "T" | x == "T") {
+      if (sVar1 == "T" | sVar2 == "T") {
         // A temperature of zero or below stops the call with an empty result and sets the message.
-        if (s <= 0) {
+        if (dblT <= 0) {
           herr = Trim2("Input temperature is zero");
           return sOutput;
         }
@@ -167,14 +167,14 @@ namespace CLApplib {
           // input.
           Prop2 = q;
         } else if (q < 0) {           //  '++ T and P which are out of Q bounds
-          // A return value below 1 is read as success, and a then holds the density. Exactly 1
+          // A return value below 1 is read as success, and dblV then holds the specific volume. Exactly 1
           // sends the state to the saturation check below.
-          if (CASRDecl.v_L_Tp(sFluid, s, k, ref a) < 1) {   //' Determines the phase.
-            Prop2 = a;         // 'Density
+          if (CASRDecl.v_L_Tp(sFluid, dblT, dblP, ref dblV) < 1) {   //' Determines the phase.
+            Prop2 = dblV;         // 'Density
             sOutput = "L_TV";
-          } else if (CASRDecl.v_L_Tp(sFluid, s, k, ref a) == 1) {
-            if (CASRDecl.v_B_T(sFluid, s, ref a) < 1) {
-              sOutput = "B_T";  // '++ a = psat
+          } else if (CASRDecl.v_L_Tp(sFluid, dblT, dblP, ref dblV) == 1) {
+            if (CASRDecl.v_B_T(sFluid, dblT, ref dblV) < 1) {
+              sOutput = "B_T";  // '++ dblV = psat
               // After the saturation branch, Prop2 holds the sentinel so no stale density is
               // passed on.
               Prop2 = -1e+35;   // '++ Clears Prop2.
@@ -184,8 +184,8 @@ namespace CLApplib {
           else
             return sOutput;
         } else if (q > 1) {              // '++ T and P which are out of Q bounds
-          if (CASRDecl.v_V_Tp(sFluid, s, k, ref a) < 1) {   //' Determines the phase.
-            Prop2 = a;              //'Density
+          if (CASRDecl.v_V_Tp(sFluid, dblT, dblP, ref dblV) < 1) {   //' Determines the phase.
+            Prop2 = dblV;              //'Density
             sOutput = "V_TV";
           } else
             return sOutput;
@@ -195,7 +195,7 @@ namespace CLApplib {
         // TH codes are resolved wholly by TH_Status. It may rewrite both props, and its result is
         // returned without the checks below.
         if (sOut.Substring(0, 2).ToUpper() == "TH") {
-          sOutput = CFluidStatus.TH_Status(sFluid, s, i, ref Prop1, ref Prop2);
+          sOutput = CFluidStatus.TH_Status(sFluid, dblT, dblH, ref Prop1, ref Prop2);
           return sOutput;
         }
         if (sOut == "TQ" || sOut == "QT") {
@@ -209,15 +209,15 @@ namespace CLApplib {
           if (q > 0 && q < 1)
             sOutput = "TX";
           if (q < 0) {   // '++ T and P which are out of Q bounds
-            if (CASRDecl.v_L_Tp(sFluid, s, k, ref a) < 1) {    //' Determines the phase.
-              Prop2 = a;                        // 'Density
+            if (CASRDecl.v_L_Tp(sFluid, dblT, dblP, ref dblV) < 1) {    //' Determines the phase.
+              Prop2 = dblV;                        // 'Density
               sOutput = "L_TV";
             } else
               return sOutput;
           }       //' L_TP
           if (q > 1) {              // ' T and P which are out of Q bounds
-            if (CASRDecl.v_V_Tp(sFluid, s, k, ref a) < 1) {    //' Determines the phase.
-              Prop2 = a;                         // 'Density
+            if (CASRDecl.v_V_Tp(sFluid, dblT, dblP, ref dblV) < 1) {    //' Determines the phase.
+              Prop2 = dblV;                         // 'Density
               sOutput = "V_TV";
             } else
               return sOutput;
@@ -227,7 +227,7 @@ namespace CLApplib {
           //'++ Tests for ph and ps calc codes.
           if (sOut == "PH" || sOut == "HP") {
             // PH and HP are resolved the same way by PH_Status.
-            sOutput = CFluidStatus.PH_Status(sFluid, k, i, ref Prop1, ref Prop2);
+            sOutput = CFluidStatus.PH_Status(sFluid, dblP, dblH, ref Prop1, ref Prop2);
             return sOutput;
           }
           if (sOut == "PQ" || sOut == "QP") {

@@ -11,96 +11,95 @@ namespace CLApplib
         object Quality(string FluidName, string InpCode, string Units="", dynamic Prop1=null, dynamic Prop2=null, double Prop3=-1e+35)
         { 
 			//"Returns the quality of a fluid being calculated for , given two other properties."
-			bool a;
-			double h, i, k, p, q, s, t, v, x, @as, by, cp ;
-			object cv;
-			int @do=-1, @if=0;
-			string @in, @is;
-			a = false;
-			h = -1e+35;
-			i = -1e+35;
-			k = -1e+35;
-			p = -1e+35;
-			q = -1e+35;
-			s = -1e+35;
-			t = -1e+35;
-			v = -1e+35;
-			x = -1e+35;
-			@as = -1e+35;
-			by = -1e+35;
-			cp = -1e+35;
-			@in = InpCode;
-			@is = "";
+			bool blnConverged;
+			double dblTBub, dblTDew, dblH, dblHL, dblHV, dblLatent, dblQ, dblQPrev, dblVL, dblVV, dblV ;
+			object oQuality;
+			int iIter=0;
+			string sInpCode, sPhaseCode;
+			blnConverged = false;
+			dblTBub = -1e+35;
+			dblTDew = -1e+35;
+			dblH = -1e+35;
+			dblHL = -1e+35;
+			dblHV = -1e+35;
+			dblLatent = -1e+35;
+			dblQ = -1e+35;
+			dblQPrev = -1e+35;
+			dblVL = -1e+35;
+			dblVV = -1e+35;
+			dblV = -1e+35;
+			sInpCode = InpCode;
+			sPhaseCode = "";
 			// CalcProp may rewrite the input code and reorder Prop1 and Prop2, so the checks below
-			// read @in, not InpCode.
-			CalcProp(FluidName, InpCode, ref @in, Units, ref Prop1, ref Prop2, Prop3);
-			if (@in.IndexOf("X") == 0)
+			// read sInpCode, not InpCode.
+			CalcProp(FluidName, InpCode, ref sInpCode, Units, ref Prop1, ref Prop2, Prop3);
+			if (sInpCode.IndexOf("X") == 0)
 			{
-				cv = Prop1;
-				return cv;
+				oQuality = Prop1;
+				return oQuality;
 			}
-			else if (@in.IndexOf("X") == 1)
+			else if (sInpCode.IndexOf("X") == 1)
 			{
-				cv = Prop2;
-				return cv;
+				oQuality = Prop2;
+				return oQuality;
 			}
             else
             {
-				CASRDecl.T_B_p(FluidName, Prop2, ref h);
-				CASRDecl.T_D_p(FluidName, Prop2, ref i);
+				CASRDecl.T_B_p(FluidName, Prop2, ref dblTBub);
+				CASRDecl.T_D_p(FluidName, Prop2, ref dblTDew);
 				// Prop1 is compared against the two saturation values taken at Prop2, rounded to
 				// four places.
-				if (Math.Round(Prop1 - i, 4) > 0)
+				if (Math.Round(Prop1 - dblTDew, 4) > 0)
 				{
-					@is = "V_TP";
+					sPhaseCode = "V_TP";
 				}
                 else
                 {
-					if (System.Math.Round(Prop1 - h, 4) < 0)
+					if (System.Math.Round(Prop1 - dblTBub, 4) < 0)
 					{
-						@is = "L_TP";
+						sPhaseCode = "L_TP";
 					}
                     else
                     {
-						if (!(Math.Abs(Math.Round(i - h, 4)) == 0))
+						if (!(Math.Abs(Math.Round(dblTDew - dblTBub, 4)) == 0))
 						{
-							a = false;
-							CASRDecl.v_B_T(FluidName, h, ref @as);
-							CASRDecl.v_D_T(FluidName, i, ref by);
+							blnConverged = false;
+							CASRDecl.v_B_T(FluidName, dblTBub, ref dblVL);
+							CASRDecl.v_D_T(FluidName, dblTDew, ref dblVV);
 							// The start guess is linear in Prop1, e.g. 0.25 when Prop1 lies a
-							// quarter of the way from h to i.
-							t = (Prop1 - h) / (i - h);
+							// quarter of the way from dblTBub to dblTDew.
+							dblQ = (Prop1 - dblTBub) / (dblTDew - dblTBub);
 							// Gives up after 51 passes and returns the last guess.
-							while (!(a || @if > 50))
+							while (!(blnConverged || iIter > 50))
 							{
-								CASRDecl.v_Tx(FluidName, Prop1, t, ref cp);
+								CASRDecl.v_Tx(FluidName, Prop1, dblQ, ref dblV);
 
-								v = t;
-								t = (cp - @as) / (by - @as);
-								if (!(Math.Round(t - v, 4) == 0))
+								dblQPrev = dblQ;
+								dblQ = (dblV - dblVL) / (dblVV - dblVL);
+								if (!(Math.Round(dblQ - dblQPrev, 4) == 0))
 								{
-									t = v * (v / t);
-									a = false;
-									@if++;
+									dblQ = dblQPrev * (dblQPrev / dblQ);
+									blnConverged = false;
+									iIter++;
 								}
                                 else
                                 {
-									a = true;
+									blnConverged = true;
 								}
 							}
-							cv = (object)t;
-							return cv;
+							oQuality = dblQ;
+							return oQuality;
 						}
 					}
 				}
-				k = Enthalpy(FluidName, @is, "", Prop1, Prop2);
-				p = Enthalpy(FluidName, "B_T", "", (object)h);
-				q = Enthalpy(FluidName, "D_T", "", (object)i);
-				s = q - p;
-				// Lever rule on enthalpy: (k - p) / (q - p).
-				t = (k - p) / s;
-				cv = t;
-				return cv;
+				dblH = Enthalpy(FluidName, sPhaseCode, "", Prop1, Prop2);
+				dblHL = Enthalpy(FluidName, "B_T", "", dblTBub);
+				dblHV = Enthalpy(FluidName, "D_T", "", dblTDew);
+				dblLatent = dblHV - dblHL;
+				// Lever rule on enthalpy: (dblH - dblHL) / (dblHV - dblHL).
+				dblQ = (dblH - dblHL) / dblLatent;
+				oQuality = dblQ;
+				return oQuality;
 			}
 
 		}   //"Quality"
