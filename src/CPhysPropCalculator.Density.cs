@@ -63,7 +63,7 @@ namespace CLApplib
             if (iErr < 1)
             {
                 ierr = 0L;
-                x = (double)(1.0 / (double)(v));
+                x = 1.0 / v;
                 x = ConvertUnits("-D", Units, FluidName, x, 0);
             }
 
@@ -84,7 +84,7 @@ namespace CLApplib
             if (iErr < 1)
             {
                 ierr = 0L;
-                x = (double)(1.0 / (double)(v));
+                x = 1.0 / v;
                 x = ConvertUnits("-D", Units, FluidName, x, 0);
             }
 

@@ -11,37 +11,37 @@ namespace CLApplib
         private object Entropy(string FluidName, string InpCode, string Units = "", object Prop1 = null, object Prop2 = null, double Prop3 = -1e+35)
         {
             double val = -1e+35;
-            double val2 = -1e+35;
+            double v = -1e+35;
             object objVal = null;
             int k = -1;
-            string TropState = InpCode;
-            // CalcProp may rewrite TropState, so dispatch uses its value rather than InpCode;
+            string sInpCode = InpCode;
+            // CalcProp may rewrite sInpCode, so dispatch uses its value rather than InpCode;
             // matching ignores case.
-            CalcProp(FluidName, InpCode, ref TropState, Units, ref Prop1, ref Prop2, Prop3);
-            if (TropState.ToUpper() == "B_T")
+            CalcProp(FluidName, InpCode, ref sInpCode, Units, ref Prop1, ref Prop2, Prop3);
+            if (sInpCode.ToUpper() == "B_T")
                 k = CASRDecl.s_B_T(FluidName, (dynamic)Prop1, ref val);
-            else if (TropState.ToUpper() == "D_T")
+            else if (sInpCode.ToUpper() == "D_T")
                 k = CASRDecl.s_D_T(FluidName, (dynamic)Prop1, ref val);
-            else if (TropState.ToUpper() == "C_T")
+            else if (sInpCode.ToUpper() == "C_T")
                 k = CASRDecl.s_C_T(FluidName, (dynamic)Prop1, ref val);
-            else if (TropState.ToUpper() == "TX")
+            else if (sInpCode.ToUpper() == "TX")
                 k = CASRDecl.s_Tx(FluidName, (dynamic)Prop1, (dynamic)Prop2, ref val);
-            else if (TropState.ToUpper() == "PX")
+            else if (sInpCode.ToUpper() == "PX")
                 k = CASRDecl.s_px(FluidName, (dynamic)Prop1, (dynamic)Prop2, ref val);
-            else if (TropState.ToUpper() == "V_TV")
+            else if (sInpCode.ToUpper() == "V_TV")
                 k = CASRDecl.s_V_Tv(FluidName, (dynamic)Prop1, (dynamic)Prop2, ref val);
-            else if (TropState.ToUpper() == "V_TP")
+            else if (sInpCode.ToUpper() == "V_TP")
             {
                 // Vapour from temperature and pressure goes through specific volume first, then
                 // reuses the temperature-volume routine; the volume call's status is not checked.
-                CASRDecl.v_V_Tp(FluidName, (dynamic)Prop1, (dynamic)Prop2, ref val2);
-                k = CASRDecl.s_V_Tv(FluidName, (dynamic)Prop1, val2, ref val);
+                CASRDecl.v_V_Tp(FluidName, (dynamic)Prop1, (dynamic)Prop2, ref v);
+                k = CASRDecl.s_V_Tv(FluidName, (dynamic)Prop1, v, ref val);
             }
-            else if (TropState.ToUpper() == "L_TV")
+            else if (sInpCode.ToUpper() == "L_TV")
                 k = CASRDecl.s_L_Tv(FluidName, (dynamic)Prop1, (dynamic)Prop2, ref val);
-            else if (TropState.ToUpper() == "L_TP")
-                if (CASRDecl.v_L_Tp(FluidName, (dynamic)Prop1, (dynamic)Prop2, ref val2) < 1)
-                    k = CASRDecl.s_L_Tv(FluidName, (dynamic)Prop1, val2, ref val);
+            else if (sInpCode.ToUpper() == "L_TP")
+                if (CASRDecl.v_L_Tp(FluidName, (dynamic)Prop1, (dynamic)Prop2, ref v) < 1)
+                    k = CASRDecl.s_L_Tv(FluidName, (dynamic)Prop1, v, ref val);
                 else
                     CASRDecl.s_B_T(FluidName, (dynamic)Prop1, ref val);
             else

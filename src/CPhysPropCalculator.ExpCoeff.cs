@@ -16,39 +16,39 @@ namespace CLApplib {
 		private object ExpCoeff (string FluidName, string InpCode, string Units = "", object Prop1 = null, object Prop2 = null, double Prop3 = -1E+35) {
 			double prop = -1E+35;
 			object ExpCoeff_result = null;
-			double enthalpy = -1E+35;
-			int PhasePoint = -1;
+			double v = -1E+35;
+			int iErr = -1;
 			string InputCode_Primary = InpCode;
 			// CalcProp must run first: it may replace InputCode_Primary and converts Prop1 and
 			// Prop2 by ref before the dispatch uses them.
 			CalcProp (FluidName, InpCode, ref InputCode_Primary, Units, ref Prop1, ref Prop2, Prop3);
 			// ToUpper makes the code match regardless of case, so "d_t" picks the D_T routine.
 			if (InputCode_Primary.ToUpper () == "B_T") {
-				PhasePoint = CASRDecl.ka_B_T (FluidName, (dynamic) Prop1, ref prop);
+				iErr = CASRDecl.ka_B_T (FluidName, (dynamic) Prop1, ref prop);
 			} else if (InputCode_Primary.ToUpper () == "D_T") {
-				PhasePoint = CASRDecl.ka_D_T (FluidName, (dynamic) Prop1, ref prop);
+				iErr = CASRDecl.ka_D_T (FluidName, (dynamic) Prop1, ref prop);
 			} else if (InputCode_Primary.ToUpper () == "C_T") {
-				PhasePoint = CASRDecl.ka_C_T (FluidName, (dynamic) Prop1, ref prop);
+				iErr = CASRDecl.ka_C_T (FluidName, (dynamic) Prop1, ref prop);
 			} else if (InputCode_Primary.ToUpper () == "V_TV") {
-				PhasePoint = CASRDecl.ka_V_Tv (FluidName, (dynamic) Prop1, (dynamic) Prop2, ref prop);
+				iErr = CASRDecl.ka_V_Tv (FluidName, (dynamic) Prop1, (dynamic) Prop2, ref prop);
 			} else if (InputCode_Primary.ToUpper () == "V_TP") {
-				// The value v_V_Tp returns through the enthalpy variable becomes the second
+				// The value v_V_Tp returns through v becomes the second
 				// argument of ka_V_Tv, so the TP input reuses the Tv routine.
-				CASRDecl.v_V_Tp (FluidName, (dynamic) Prop1, (dynamic) Prop2, ref enthalpy);
-				PhasePoint = CASRDecl.ka_V_Tv (FluidName, (dynamic) Prop1, enthalpy, ref prop);
+				CASRDecl.v_V_Tp (FluidName, (dynamic) Prop1, (dynamic) Prop2, ref v);
+				iErr = CASRDecl.ka_V_Tv (FluidName, (dynamic) Prop1, v, ref prop);
 			} else if (InputCode_Primary.ToUpper () == "L_TV") {
-				PhasePoint = CASRDecl.ka_L_Tv (FluidName, (dynamic) Prop1, (dynamic) Prop2, ref prop);
+				iErr = CASRDecl.ka_L_Tv (FluidName, (dynamic) Prop1, (dynamic) Prop2, ref prop);
 			} else if (InputCode_Primary.ToUpper () == "L_TP") {
 				// The ka_L_Tv route runs only when v_L_Tp returns a code below 1.
-				if (CASRDecl.v_L_Tp (FluidName, (dynamic) Prop1, (dynamic) Prop2, ref enthalpy) < 1) {
-					PhasePoint = CASRDecl.ka_L_Tv (FluidName, (dynamic) Prop1, enthalpy, ref prop);
+				if (CASRDecl.v_L_Tp (FluidName, (dynamic) Prop1, (dynamic) Prop2, ref v) < 1) {
+					iErr = CASRDecl.ka_L_Tv (FluidName, (dynamic) Prop1, v, ref prop);
 				} else {
-					PhasePoint = CASRDecl.ka_B_T (FluidName, (dynamic) Prop1, ref prop);
+					iErr = CASRDecl.ka_B_T (FluidName, (dynamic) Prop1, ref prop);
 				}
 			}
-			// A result is returned only when the phase code is below 1; otherwise null. An
-			// unmatched input code leaves PhasePoint at -1, so -1E+35 is returned.
-			if (PhasePoint < 1) {
+			// A result is returned only when iErr is below 1; otherwise null. An
+			// unmatched input code leaves iErr at -1, so -1E+35 is returned.
+			if (iErr < 1) {
 				ierr = 0;
 				ExpCoeff_result = prop;
 			}

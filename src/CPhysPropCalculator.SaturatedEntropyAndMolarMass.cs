@@ -50,18 +50,18 @@ namespace CLApplib
 
         private object MolarMass(string FluidName, string InpCode = "", string Units = "", object Prop1 = null, object Prop2 = null, double Prop3 = -1e+35)
         {
-            double @decimal = -1e+35;
+            double mass = -1e+35;
             object MolarMass = null;
             int nError = -1;
             string MyInpCode = InpCode;
             this.CalcProp(FluidName, InpCode, ref MyInpCode, Units, ref Prop1, ref Prop2, Prop3);
-            nError = CASRDecl.m_mass(FluidName, ref @decimal);
+            nError = CASRDecl.m_mass(FluidName, ref mass);
             if (nError < 1)
             {
                 this.ierr = 0L;
-                @decimal = this.ConvertUnits("-M", Units, FluidName, (object)@decimal, (object)0);
+                mass = this.ConvertUnits("-M", Units, FluidName, mass, 0);
             }
-            MolarMass = @decimal;
+            MolarMass = mass;
             return MolarMass;
         }
     }

@@ -14,9 +14,8 @@ namespace CLApplib
         /// </summary>
         private dynamic SpecHeatP(string FluidName, string InpCode, string Units = "", dynamic Prop1 = null, dynamic Prop2 = null, double Prop3 = -1e+35) //Specific heat at constant pressure
         {
-            double Looseval = -1e+35;
-            double dPropErr = -1e+35;
-            dynamic Sp;
+            double cp = -1e+35;
+            double v = -1e+35;
             dynamic Val = null;
             int RC = -1;
             string InpCode2;
@@ -29,48 +28,48 @@ namespace CLApplib
 
             if (InpCode2.ToUpper() == "B_T")
                 {
-                RC = CASRDecl.cp_B_T(FluidName, Prop1, ref Looseval);
+                RC = CASRDecl.cp_B_T(FluidName, Prop1, ref cp);
             }
 
             else if (InpCode2.ToUpper() == "D_T")
             {
-                RC = CASRDecl.cp_D_T(FluidName, Prop1, ref Looseval);
+                RC = CASRDecl.cp_D_T(FluidName, Prop1, ref cp);
             }
 
             else if (InpCode2.ToUpper() == "C_T")
             {
-                RC = CASRDecl.cp_C_T(FluidName, Prop1, ref Looseval);
+                RC = CASRDecl.cp_C_T(FluidName, Prop1, ref cp);
             }
 
             else if (InpCode2.ToUpper() == "V_TV")
             {
-                RC = CASRDecl.cp_V_Tv(FluidName, Prop1, Prop2, ref Looseval);
+                RC = CASRDecl.cp_V_Tv(FluidName, Prop1, Prop2, ref cp);
             }
             else if (InpCode2.ToUpper() == "V_TP")
             {
-                // The vapour volume at T and p goes into dPropErr and is passed on; the return
+                // The vapour volume at T and p goes into v and is passed on; the return
                 // code of this call is not checked.
-                CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref dPropErr);
-                RC = CASRDecl.cp_V_Tv(FluidName, Prop1, dPropErr, ref Looseval);
+                CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref v);
+                RC = CASRDecl.cp_V_Tv(FluidName, Prop1, v, ref cp);
             }
 
             else if (InpCode2.ToUpper() == "L_TV")
             {
-                RC = CASRDecl.cp_L_Tv(FluidName, Prop1, Prop2, ref Looseval);
+                RC = CASRDecl.cp_L_Tv(FluidName, Prop1, Prop2, ref cp);
             }
 
             else if (InpCode2.ToUpper() == "L_TP")
             {
-                // Only a return code below 1 counts as success; otherwise cp_B_T runs but RC stays
-                // -1, so nothing is converted.
-                if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref dPropErr) < 1)
+                // Only a return code below 1 counts as success; otherwise cp_B_T runs and RC stays
+                // -1, so its value is converted.
+                if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref v) < 1)
                 {
-                    RC = CASRDecl.cp_L_Tv(FluidName, Prop1, dPropErr, ref Looseval);
+                    RC = CASRDecl.cp_L_Tv(FluidName, Prop1, v, ref cp);
                 }
                 else
                 {
-                    CASRDecl.cp_B_T(FluidName, Prop1, ref Looseval);
-                };
+                    CASRDecl.cp_B_T(FluidName, Prop1, ref cp);
+                }
             }
             else
             {
@@ -81,9 +80,8 @@ namespace CLApplib
             if (RC < 1)
             {
                 ierr = 0;
-                Sp = Looseval;
-                Val = ConvertUnits("-S", Units, FluidName, Sp, 0);
-            };
+                Val = ConvertUnits("-S", Units, FluidName, cp, 0);
+            }
             return Val;
         }
     }

@@ -10,9 +10,9 @@ namespace CLApplib
         /// </summary>
         private object SpecHeatV(string FluidName, string InpCode, string Units = "", dynamic Prop1 = null, dynamic Prop2 = null, double Prop3 = -1E+35)
         {
-            double aLocalValue = -1E+35;
+            double cv = -1E+35;
             dynamic aOutValue = null;
-            double locProp2 = -1E+35;
+            double v = -1E+35;
             int irc = -1;
 
             String aActInpCode = InpCode;
@@ -21,42 +21,42 @@ namespace CLApplib
             CalcProp(FluidName, InpCode, ref aActInpCode, Units, ref Prop1, ref Prop2, Prop3);
             if (aActInpCode.ToUpper() == "B_T")
             {
-                irc = CASRDecl.cv_B_T(FluidName, Prop1, ref aLocalValue);
+                irc = CASRDecl.cv_B_T(FluidName, Prop1, ref cv);
             }
             else if (aActInpCode.ToUpper() == "D_T")
             {
-                irc = CASRDecl.cv_D_T(FluidName, Prop1, ref aLocalValue);
+                irc = CASRDecl.cv_D_T(FluidName, Prop1, ref cv);
             }
             else if (aActInpCode.ToUpper() == "C_T")
             {
-                irc = CASRDecl.cv_C_T(FluidName, Prop1, ref aLocalValue);
+                irc = CASRDecl.cv_C_T(FluidName, Prop1, ref cv);
             }
             else if (aActInpCode.ToUpper() == "V_TV")
             {
-                irc = CASRDecl.cv_V_Tv(FluidName, Prop1, Prop2, ref aLocalValue);
+                irc = CASRDecl.cv_V_Tv(FluidName, Prop1, Prop2, ref cv);
             }
             else if (aActInpCode.ToUpper() == "V_TP")
             {
                 // Pressure is first turned into the second property, so this pair shares the V_TV
                 // routine; its return code is not checked.
-                CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref locProp2);
-                irc = CASRDecl.cv_V_Tv(FluidName, Prop1, locProp2, ref aLocalValue);
+                CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref v);
+                irc = CASRDecl.cv_V_Tv(FluidName, Prop1, v, ref cv);
             }
             else if (aActInpCode.ToUpper() == "L_TV")
             {
-                irc = CASRDecl.cv_L_Tv(FluidName, Prop1, Prop2, ref aLocalValue);
+                irc = CASRDecl.cv_L_Tv(FluidName, Prop1, Prop2, ref cv);
             }
             else if (aActInpCode.ToUpper() == "L_TP")
             {
                 //  Default return for invalid input
-                if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref locProp2) < 1)
+                if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref v) < 1)
                 {
-                    irc = CASRDecl.cv_L_Tv(FluidName, Prop1, locProp2, ref aLocalValue);
+                    irc = CASRDecl.cv_L_Tv(FluidName, Prop1, v, ref cv);
                 }
                 else
                 {
                     // The result is stored, but irc is forced to -1 just below.
-                    CASRDecl.cv_B_T(FluidName, Prop1, ref aLocalValue);
+                    CASRDecl.cv_B_T(FluidName, Prop1, ref cv);
                     irc = -1;
                 }
             }
@@ -65,7 +65,7 @@ namespace CLApplib
             if (irc < 1)
             {
                 ierr = 0;
-                aOutValue = aLocalValue;
+                aOutValue = cv;
                 aOutValue = ConvertUnits("-S", Units, FluidName, aOutValue, 0);
             }
             return aOutValue;

@@ -22,72 +22,72 @@ namespace CLApplib {
 			// Y=SurfaceTension(fluid.name$,"V_TP",m.units$,fluid.T@@,fluid.P@@)
 			// Y=SurfaceTension(fluid.name$,"L_TV",m.units$,fluid.T@@,fluid.v@@)
 			// Y=SurfaceTension(fluid.name$,"L_TP",m.units$,fluid.T@@,fluid.P@@)
-			double v_Tx, l_Tx, x, z;
+			double sigmaL, sigmaV, x, v;
 			dynamic Y;
 			int r;
-			string psFluid2;
+			string sInpCode;
 
-			v_Tx = -1E+35;
-			l_Tx = -1E+35;
+			sigmaL = -1E+35;
+			sigmaV = -1E+35;
 			x = -1E+35;
-			z = -1E+35;
+			v = -1E+35;
 			Y = null;
 			r = -1;
-			psFluid2 = InpCode;
-			// CalcProp may rewrite psFluid2, so dispatch uses the code it returns, not InpCode.
-			CalcProp(FluidName, InpCode, ref psFluid2, Units, ref Prop1, ref Prop2, Prop3);
-			if (psFluid2.ToUpper() == "B_T") {
+			sInpCode = InpCode;
+			// CalcProp may rewrite sInpCode, so dispatch uses the code it returns, not InpCode.
+			CalcProp(FluidName, InpCode, ref sInpCode, Units, ref Prop1, ref Prop2, Prop3);
+			if (sInpCode.ToUpper() == "B_T") {
 				r = CASRDecl.surf_B_T(FluidName, Prop1, ref x);
-			} else if (psFluid2.ToUpper() == "D_T") {
+			} else if (sInpCode.ToUpper() == "D_T") {
 				r = CASRDecl.surf_D_T(FluidName, Prop1, ref x);
-			} else if (psFluid2.ToUpper() == "C_T") {
+			} else if (sInpCode.ToUpper() == "C_T") {
 				r = CASRDecl.surf_C_T(FluidName, Prop1, ref x);
-			} else if (psFluid2.ToUpper() == "TX") {
+			} else if (sInpCode.ToUpper() == "TX") {
 				if (CASRDecl.surf_B_T(FluidName, Prop1, ref x) < 1) {
 					if (CAPPUtil.IsNumeric(x) && x >= 0) {
-						v_Tx = x;
-						// Reset the sentinel so a failed liquid call cannot reuse the vapour
+						sigmaL = x;
+						// Reset the sentinel so a failed vapour call cannot reuse the liquid
 						// value.
 						x = -1E+35;
 					}
 				}
 				if (CASRDecl.surf_D_T(FluidName, Prop1, ref x) < 1) {
 					if (CAPPUtil.IsNumeric(x) && x >= 0) {
-						l_Tx = x;
+						sigmaV = x;
 						x = -1E+35;
 					}
 				}
-				if (v_Tx >= 0 && l_Tx >= 0) {
+				if (sigmaL >= 0 && sigmaV >= 0) {
 					// Values equal to six decimals skip interpolation.
-					if (Math.Round(v_Tx - l_Tx, 6) == 0.0) {
-						x = v_Tx;
+					if (Math.Round(sigmaL - sigmaV, 6) == 0.0) {
+						x = sigmaL;
 						r = 0;
 					} else {
 						// Prop2 is the quality: 0 gives the liquid value, 1 the vapour value, e.g.
 						// 10 and 20 at 0.25 give 17.5.
-						x = v_Tx + (l_Tx - v_Tx) * Prop2;
+						x = sigmaL + (sigmaV - sigmaL) * Prop2;
 						r = 0;
 					}
-				} else if (v_Tx >= 0) {
-					x = v_Tx;
+				} else if (sigmaL >= 0) {
+					x = sigmaL;
 					r = 0;
-				} else if (l_Tx >= 0) {
-					x = l_Tx;
+				} else if (sigmaV >= 0) {
+					x = sigmaV;
 					r = 0;
 				}
-			} else if (psFluid2.ToUpper() == "V_TV") {
+			} else if (sInpCode.ToUpper() == "V_TV") {
 				r = CASRDecl.surf_V_Tv(FluidName, Prop1, Prop2, ref x);
-			} else if (psFluid2.ToUpper() == "V_TP") {
-				CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref z);
+			} else if (sInpCode.ToUpper() == "V_TP") {
+				CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref v);
 				// The return code of the volume lookup is ignored here, unlike the L_TP branch.
-				r = CASRDecl.surf_V_Tv(FluidName, Prop1, z, ref x);
-			} else if (psFluid2.ToUpper() == "L_TV") {
+				r = CASRDecl.surf_V_Tv(FluidName, Prop1, v, ref x);
+			} else if (sInpCode.ToUpper() == "L_TV") {
 				r = CASRDecl.surf_L_Tv(FluidName, Prop1, Prop2, ref x);
-			} else if (psFluid2.ToUpper() == "L_TP") {
-				if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref z) < 1) {
-					r = CASRDecl.surf_L_Tv(FluidName, Prop1, z, ref x);
+			} else if (sInpCode.ToUpper() == "L_TP") {
+				if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref v) < 1) {
+					r = CASRDecl.surf_L_Tv(FluidName, Prop1, v, ref x);
 				} else {
-					// Fallback leaves r at -1, so the result is not reported as OK.
+					// Fallback leaves r at -1, so its result is reported as OK.
 					CASRDecl.surf_B_T(FluidName, Prop1, ref x);
 				}
 			} else {

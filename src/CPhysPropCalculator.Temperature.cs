@@ -5,7 +5,7 @@ public partial class CPhysPropCalculator
 #region TD functions
 	private dynamic Temperature(string FluidName, string InpCode, string Units = "", dynamic Prop1 = null, dynamic Prop2 = null, double Prop3 = -1e+35)
 	{
-		double Phase = -1e+35;
+		double T = -1e+35;
 		string PC = null;
 		int Ret = -1;
 		string InpCode0 = InpCode;
@@ -16,39 +16,39 @@ public partial class CPhysPropCalculator
 
         if (PC == "B_P" )
 		{
-			Ret = CASRDecl.T_B_p(FluidName, Prop1, ref Phase);
+			Ret = CASRDecl.T_B_p(FluidName, Prop1, ref T);
 		}
 		else if (PC == "D_P")
 		{
-			Ret = CASRDecl.T_D_p(FluidName, Prop1, ref Phase);
+			Ret = CASRDecl.T_D_p(FluidName, Prop1, ref T);
 		}
 		else if (PC == "C_P")
 		{
-			Ret = CASRDecl.T_C_p(FluidName, Prop1, ref Phase);
+			Ret = CASRDecl.T_C_p(FluidName, Prop1, ref T);
 		}
 		else if (PC == "PX")
 		{
-			Ret = CASRDecl.T_px(FluidName, Prop1, Prop2, ref Phase);
+			Ret = CASRDecl.T_px(FluidName, Prop1, Prop2, ref T);
 		}
 		else if (PC == "V_PV")
 		{
-			Ret = CASRDecl.T_V_pv(FluidName, Prop1, Prop2, ref Phase);
+			Ret = CASRDecl.T_V_pv(FluidName, Prop1, Prop2, ref T);
 		}
 		else if (PC == "L_PV")
 		{
-			Ret = CASRDecl.T_L_pv(FluidName, Prop1, Prop2, ref Phase);
+			Ret = CASRDecl.T_L_pv(FluidName, Prop1, Prop2, ref T);
 		}
 		else if (PC == "CRIT")
 		{
-			Ret = CASRDecl.T_crit(FluidName, ref Phase);
+			Ret = CASRDecl.T_crit(FluidName, ref T);
 		}
 		else if (PC == "MIN")
 		{
-			Ret = CASRDecl.Tmin(FluidName, ref Phase);
+			Ret = CASRDecl.Tmin(FluidName, ref T);
 		}
 		else if (PC == "MAX")
 		{
-			Ret = CASRDecl.Tmax(FluidName, ref Phase);
+			Ret = CASRDecl.Tmax(FluidName, ref T);
 		}
 		else
 		{
@@ -62,7 +62,7 @@ public partial class CPhysPropCalculator
 		if (Ret < 1)
 		{
 			ierr = 0;
-			dynamic Result = Phase;
+			dynamic Result = T;
 			return ConvertUnits("-T", Units, FluidName, Result, 0);   
 		}
 		return null;

@@ -13,17 +13,17 @@ namespace CLApplib
             // OUTPUT Thermal conductivity, in specified Units, as the function result.
             // -------------------------------------------------
 
-            double V;
-            double H;
+            double cond;
+            double v;
             dynamic K;
-            int Method;
+            int iErr;
             string cod;
 
             // -1e+35 is the same unset marker used as the Prop3 default.
-            V = -(1e+35);
-            H = -(1e+35);
+            cond = -(1e+35);
+            v = -(1e+35);
             K = null;
-            Method = -1;
+            iErr = -1;
             cod = InpCode;
 
 
@@ -33,38 +33,38 @@ namespace CLApplib
             if (cod.ToUpper() == "B_T")
             {
 
-                Method = CASRDecl.cond_B_T(FluidName, Prop1, ref V);
+                iErr = CASRDecl.cond_B_T(FluidName, Prop1, ref cond);
 
             }
             else if (cod.ToUpper() == "D_T")
             {
-                Method = CASRDecl.cond_D_T(FluidName, Prop1, ref V);
+                iErr = CASRDecl.cond_D_T(FluidName, Prop1, ref cond);
             }
             else if (cod.ToUpper() == "C_T")
             {
-                Method = CASRDecl.cond_C_T(FluidName, Prop1, ref V);
+                iErr = CASRDecl.cond_C_T(FluidName, Prop1, ref cond);
             }
             else if (cod.ToUpper() == "V_TV")
             {
-                Method = CASRDecl.cond_V_Tv(FluidName, Prop1, Prop2, ref V);
+                iErr = CASRDecl.cond_V_Tv(FluidName, Prop1, Prop2, ref cond);
             }
             else if (cod.ToUpper() == "V_TP")
             {
 
-                CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref H);
-                // H holds the specific volume found from temperature and pressure, letting the T-v
+                CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref v);
+                // v holds the specific volume found from temperature and pressure, letting the T-v
                 // correlation serve a T-p request.
-                Method = CASRDecl.cond_V_Tv(FluidName, Prop1, H, ref V);
+                iErr = CASRDecl.cond_V_Tv(FluidName, Prop1, v, ref cond);
             }
             else if (cod.ToUpper() == "L_TV")
             {
-                Method = CASRDecl.cond_L_Tv(FluidName, Prop1, Prop2, ref V);
+                iErr = CASRDecl.cond_L_Tv(FluidName, Prop1, Prop2, ref cond);
             }
             else if (cod.ToUpper() == "L_TP")
             {
-                if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref H) < 1)
+                if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref v) < 1)
                 {
-                    Method = CASRDecl.cond_L_Tv(FluidName, Prop1, H, ref V);
+                    iErr = CASRDecl.cond_L_Tv(FluidName, Prop1, v, ref cond);
                 }
                 else
                 {
@@ -72,21 +72,21 @@ namespace CLApplib
                     // When the volume lookup does not return below 1, the value falls back to the
                     // B_T correlation at the same temperature, and its code decides whether this
                     // result is converted and returned.
-                    Method = CASRDecl.cond_B_T(FluidName, Prop1, ref V);
+                    iErr = CASRDecl.cond_B_T(FluidName, Prop1, ref cond);
                 }
             }
             else
             {
                 // An unrecognised code takes the failure path, as in Pressure and Temperature.
-                Method = 3;
+                iErr = 3;
             }
 
-            // Only a Method below 1 produces a result; otherwise K stays null and null is
+            // Only an iErr below 1 produces a result; otherwise K stays null and null is
             // returned.
-            if (Method < 1)
+            if (iErr < 1)
             {
                 ierr = 0;
-                K = V;
+                K = cond;
                 K = ConvertUnits("-K", Units, FluidName, K, 0);
             }
 

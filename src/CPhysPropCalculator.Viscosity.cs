@@ -12,9 +12,9 @@ namespace CLApplib
                                   string Units = "", dynamic Prop1 = null, dynamic Prop2 = null,
                                   double Prop3 = -1e35)
         {
-            double tempresult = -1e35;
+            double visc = -1e35;
             dynamic result = null;
-            double tresult = -1e35;
+            double v = -1e35;
             int retcode = -1;
 
             string tInpCode = InpCode;
@@ -26,43 +26,43 @@ namespace CLApplib
             // tInpCode, not InpCode.
             if (tInpCode.ToUpper() == "B_T")
             {
-                retcode = CASRDecl.visc_B_T(FluidName, Prop1, ref tempresult);
+                retcode = CASRDecl.visc_B_T(FluidName, Prop1, ref visc);
             }
             else if (tInpCode.ToUpper() == "D_T")
             {
-                retcode = CASRDecl.visc_D_T(FluidName, Prop1, ref tempresult);
+                retcode = CASRDecl.visc_D_T(FluidName, Prop1, ref visc);
             }
             else if (tInpCode.ToUpper() == "C_T")
             {
-                retcode = CASRDecl.visc_C_T(FluidName, Prop1, ref tempresult);
+                retcode = CASRDecl.visc_C_T(FluidName, Prop1, ref visc);
             }
             else if (tInpCode.ToUpper() == "V_TV")
             {
-                retcode = CASRDecl.visc_V_Tv(FluidName, Prop1, Prop2, ref tempresult);
+                retcode = CASRDecl.visc_V_Tv(FluidName, Prop1, Prop2, ref visc);
             }
             else if (tInpCode.ToUpper() == "V_TP")
             {
                 // The return code of the vapour volume lookup is ignored; only the viscosity call
                 // decides success.
-                CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref tresult);
-                retcode = CASRDecl.visc_V_Tv(FluidName, Prop1, tresult, ref tempresult);
+                CASRDecl.v_V_Tp(FluidName, Prop1, Prop2, ref v);
+                retcode = CASRDecl.visc_V_Tv(FluidName, Prop1, v, ref visc);
             }
             else if (tInpCode.ToUpper() == "L_TV")
             {
-                retcode = CASRDecl.visc_L_Tv(FluidName, Prop1, Prop2, ref tempresult);
+                retcode = CASRDecl.visc_L_Tv(FluidName, Prop1, Prop2, ref visc);
             }
             else if (tInpCode.ToUpper() == "L_TP")
             {
-                if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref tresult) < 1)
+                if (CASRDecl.v_L_Tp(FluidName, Prop1, Prop2, ref v) < 1)
                 {
-                    retcode = CASRDecl.visc_L_Tv(FluidName, Prop1, tresult, ref tempresult);
+                    retcode = CASRDecl.visc_L_Tv(FluidName, Prop1, v, ref visc);
                 }
                 else
                 {
                     // When liquid specific volume lookup fails, falls back to boiling-point
                     // viscosity, but retcode stays -1, so this value is still returned as a
                     // success.
-                    CASRDecl.visc_B_T(FluidName, Prop1, ref tempresult);
+                    CASRDecl.visc_B_T(FluidName, Prop1, ref visc);
                 }
             }
             else
@@ -74,7 +74,7 @@ namespace CLApplib
             if (retcode < 1)
             {
                 ierr = 0;
-                result = tempresult;
+                result = visc;
                 result = ConvertUnits("-U", Units, FluidName, result, 0);
             }
 
