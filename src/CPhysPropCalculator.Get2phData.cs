@@ -22,7 +22,7 @@ namespace CLApplib
             dynamic oProp;
             double Pressure = -1e35, Qual = -1e35, Temperature = -1e35;
             long iFluid;
-            string FluidName, Ref_FluidName;
+            string FluidName;
             string UnitStr, PhaseStr;
 
             // check for Mixture
@@ -41,8 +41,6 @@ namespace CLApplib
             {
                 ComponentCount = 1;
             }
-            Ref_FluidName = FluidName;
-            FluidName = FluidName;
             PhaseStr = "TQ";
             // The caller passes degrees Celsius, and the lookups take Kelvin.
             Temperature = dblTemperature + CelsiusToKelvinOffset; // Degree C;
@@ -66,7 +64,7 @@ namespace CLApplib
                     dblResult[1] = oProp * 1000;
                 }
                 // Vapor Viscosity
-                oProp = Viscosity(Ref_FluidName, PhaseStr, UnitStr, Temperature, 1, -1e35);
+                oProp = Viscosity(FluidName, PhaseStr, UnitStr, Temperature, 1, -1e35);
                 if (CAPPUtil.IsNumeric(oProp))
                 {
                     dblResult[6] = oProp * 1000;
@@ -78,7 +76,7 @@ namespace CLApplib
                     dblResult[2] = oProp;
                 }
                 // Vapor Conductivity
-                oProp = ThermalConductivity(Ref_FluidName, PhaseStr, UnitStr, Temperature, 1, -1e35);
+                oProp = ThermalConductivity(FluidName, PhaseStr, UnitStr, Temperature, 1, -1e35);
                 if (CAPPUtil.IsNumeric(oProp))
                 {
                     dblResult[7] = oProp;

@@ -13,9 +13,9 @@ namespace CLApplib
 		{
 			dynamic v = -1e+35;
 
-			double osa = -1e+35;
-			double rounded = -1e+35;
-			double PPD_TP_vb = -1e+35;
+			double dblTV = -1e+35;
+			double dblTL = -1e+35;
+			double dblValue = -1e+35;
 
 			try
 			{
@@ -227,15 +227,15 @@ namespace CLApplib
 					{
 						v = Temperature(sFluidName, "PVAP", sText, dblProp2, null, -1e+35);
 						if (CAPPUtil.IsNumeric(v) && (v >= 0))
-							osa = (double)v;
+							dblTV = (double)v;
 
 						v = Temperature(sFluidName, "PLIQ", sText, dblProp2, null, -1e+35);
 						if (CAPPUtil.IsNumeric(v) && (v >= 0))
-							rounded = (double)v;
+							dblTL = (double)v;
 
 						// Spread is the PVAP temperature minus the PLIQ temperature. If either
 						// lookup failed or was negative it stays -1e+35, and so does the spread.
-						v = (osa == -1e+35 || rounded == -1e+35) ? -1e+35 : osa - rounded;
+						v = (dblTV == -1e+35 || dblTL == -1e+35) ? -1e+35 : dblTV - dblTL;
 
 
 						// Outside 0..1 the fluid is single-phase, so only a zero spread is
@@ -298,16 +298,16 @@ namespace CLApplib
 				// v is dynamic; only a numeric result is copied out, so a non-numeric return
 				// leaves the sentinel in place.
 				if (CAPPUtil.IsNumeric(v))
-					PPD_TP_vb = (double)(v);
+					dblValue = (double)(v);
 
-				return PPD_TP_vb;
+				return dblValue;
 
 			}
 			catch (Exception)
 			{
 				// Any failure in a lookup returns the value reached so far, which is the -1e+35
 				// sentinel unless the final copy already ran.
-				return PPD_TP_vb;
+				return dblValue;
 			}
 			
 		}

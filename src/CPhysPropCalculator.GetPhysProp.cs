@@ -1,9 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
-using Microsoft.CSharp.RuntimeBinder;
-using System.Runtime.CompilerServices;
-
-
 
 namespace CLApplib
 {
@@ -22,10 +17,10 @@ namespace CLApplib
             ppFluidState result = ppFluidState.ppNotAppliable;
             //Right now, this is not able to check for non-condensable gases.
 
-            float dblRelTolerance = 0.00001f;
-            bool blnTP = true;
-            bool blnTQ = true;
-            bool blnPQ = true;
+            float flRelTolerance = 0.00001f;
+            bool blnT = true;
+            bool blnP = true;
+            bool blnZeotropic = true;
             float flPSat = -1e+35f;
             float flPSatG = -1e+35f;
             float flRhoL = -1e+35f;
@@ -34,7 +29,7 @@ namespace CLApplib
             float flRhoV = -1e+35f;
             //Will get density of vapor to verify it's not saturated liquid
 
-            float dblGlide = -1e+35f;
+            float flGlide = -1e+35f;
             //Will get glide in order to verify if it is zeotropic
             string sUnit = "";
 
@@ -62,14 +57,14 @@ namespace CLApplib
 
                 //Check which parameters have been passed by user.
                 if (Math.Round(flT / -1e+35f - 1f, 6) == 0)
-                    blnTP = false;
+                    blnT = false;
                 // -1e+35 is the "not supplied" marker. Dividing by it and subtracting 1 gives 0
                 // only for that marker, so any real temperature or pressure passes this test.
                 if (Math.Round(flP / -1e+35f - 1f, 6) == 0)
-                    blnTQ = false;
+                    blnP = false;
                 // Both temperature and pressure are needed to compare against saturation. Without
                 // either of them the state cannot be decided.
-                if (!(blnTP && blnTQ))
+                if (!(blnT && blnP))
                 {
                     result = ppFluidState.ppNotAppliable;
                     return result;
@@ -79,24 +74,24 @@ namespace CLApplib
                 //this is bubble point pressure P(T)
                 flPSatG = this.GetPhysProp(ppProperty.ppSATURATION_PRESSURE, flT, -1e+35f, 1, 1, ref sUnit);
                 //this is dew point pressure P(T)
-                dblGlide = this.GetPhysProp(ppProperty.ppGLIDE, flT, -1e+35f, -1e+35f, 1, ref sUnit);
+                flGlide = this.GetPhysProp(ppProperty.ppGLIDE, flT, -1e+35f, -1e+35f, 1, ref sUnit);
                 //Calc glide only to check if it is a pure component
-                dblGlide = this.GetPhysProp(ppProperty.ppGLIDE, flT, flP, -1e+35f, 1, ref sUnit);
+                flGlide = this.GetPhysProp(ppProperty.ppGLIDE, flT, flP, -1e+35f, 1, ref sUnit);
                 //Calc glide at current conditions to determine the state of the fluid.
                 //In case there is glide - fluid is zeotropic
-                blnPQ = !(dblGlide <= 0.0f);
+                blnZeotropic = !(flGlide <= 0.0f);
                 // A positive glide means the fluid is zeotropic. Bubble and dew pressures then
                 // differ, and every pressure between them is two-phase.
-                if (blnPQ)
+                if (blnZeotropic)
                 {
                     // The relative tolerance is 1e-5. With a bubble pressure of 10 bar, anything
                     // above 10.0001 bar counts as subcooled liquid.
-                    if (flP > flPSat * (1 + dblRelTolerance))
+                    if (flP > flPSat * (1 + flRelTolerance))
                     {
                         result = ppFluidState.ppSubcooledLiquid;
                         return result;
                     }
-                    else if ((flP <= flPSat * (1 + dblRelTolerance)) && (flP >= flPSatG * (1 - dblRelTolerance)))
+                    else if ((flP <= flPSat * (1 + flRelTolerance)) && (flP >= flPSatG * (1 - flRelTolerance)))
                     {
                         // The band runs from the dew pressure minus 0.001% up to the bubble
                         // pressure plus 0.001%, with both ends included.
@@ -109,13 +104,13 @@ namespace CLApplib
                         return result;
                     }
                 }
-                else if (flP > flPSat * (1 + dblRelTolerance))
+                else if (flP > flPSat * (1 + flRelTolerance))
                 {
                     // For a pure fluid, bubble and dew pressure coincide, so only the bubble
                     // pressure is compared.
                     result = ppFluidState.ppSubcooledLiquid;
                 }
-                else if (Math.Abs((flP - flPSat) / flPSat) <= dblRelTolerance)
+                else if (Math.Abs((flP - flPSat) / flPSat) <= flRelTolerance)
                 {
                     // A pure fluid is reported as saturated only when the pressure lies within
                     // 0.001% of the saturation pressure. Lower pressures are superheated vapor.
@@ -236,13 +231,12 @@ namespace CLApplib
             //If it is an organic mixture then we treat it VERY different in case
             //that the fluid is a superheated gas.
             //this is true, if name has an '.mix' extension
-            int iValidInputCount = 0, i4digitRoundOff;
-            //For rounding of quality when running HEx calcs (to improve convergence)
+            int iValidInputCount = 0;
 
             dynamic dblInput1 = -1e+35;
             double dblTK = -1e+35, dblPBAR = -1e+35, dblQ = -1e+35;
-            double dblX = -1e+35, dblConc1 = -1e+35, dblZ = -1e+35;
-            string pc = "";
+            double dblX = -1e+35, dblY = -1e+35, dblZ = -1e+35;
+            string sFluidName = "";
             string psInput1 = "";
             string psConv = psUnit;
             string psMsg = "PhysPropDirect";
@@ -251,11 +245,11 @@ namespace CLApplib
             {
 
                 ////get the fluid name
-                pc = PPD_GetFluidName(iFluidNo);
+                sFluidName = PPD_GetFluidName(iFluidNo);
 
                 // The name lookup signals an unknown fluid number with the text "-999996". That
                 // code is passed straight back to the caller.
-                if (pc == Convert.ToString(-999996L))
+                if (sFluidName == Convert.ToString(-999996L))
                 {
                     PhysPropDirect = -999996.0d;
                     return PhysPropDirect;
@@ -263,7 +257,7 @@ namespace CLApplib
 
                 ////if property has an extension '.mix' it will be treated differently. It is
                 ////a zeotropic mixture of organics that may be present as a SINGLE PHASE
-                if (pc.ToUpper().EndsWith(".MIX"))
+                if (sFluidName.ToUpper().EndsWith(".MIX"))
                 {
                     // A ".MIX" name marks a zeotropic organic mixture. Such a mixture may be a
                     // single phase, so it follows a separate path when superheated.
@@ -272,7 +266,7 @@ namespace CLApplib
 
                     // The suffix is stripped so that the property routines receive the bare fluid
                     // name.
-                    pc = pc.Substring(0, pc.Length - ".MIX".Length);
+                    sFluidName = sFluidName.Substring(0, sFluidName.Length - ".MIX".Length);
                     //remove the extension from the property
                 }
                 else
@@ -376,8 +370,7 @@ namespace CLApplib
                     if (Math.Round(dblQuality / -1e+35 - 1, 6) != 0)
                     {
                         //conditioning for rounding off a value
-                        i4digitRoundOff = 6;
-                        dblQ = Math.Round(dblQuality, i4digitRoundOff);
+                        dblQ = Math.Round(dblQuality, 6);
                     }
                     else
                     {
@@ -390,12 +383,12 @@ namespace CLApplib
                 if (blnT == true & blnQ == true)
                 {
                     // Exactly two flags are true at this point, so only one of the three pairings
-                    // applies. dblX holds the first variable of the pair and dblConc1 holds the
+                    // applies. dblX holds the first variable of the pair and dblY holds the
                     // second.
                     blnTQ = true;
                     psInput1 = "TQ";
                     dblX = dblTK;
-                    dblConc1 = dblQ;
+                    dblY = dblQ;
                 }
 
                 //compile TP input string
@@ -404,7 +397,7 @@ namespace CLApplib
                     blnTP = true;
                     psInput1 = "TP";
                     dblX = dblTK;
-                    dblConc1 = dblPBAR;
+                    dblY = dblPBAR;
                 }
 
                 //compile PQ input string
@@ -413,7 +406,7 @@ namespace CLApplib
                     blnPQ = true;
                     psInput1 = "PQ";
                     dblX = dblPBAR;
-                    dblConc1 = dblQ;
+                    dblY = dblQ;
                 }
 
                 switch (iPhysQuantity)
@@ -422,7 +415,7 @@ namespace CLApplib
                         {
                             // The molar mass comes back in kg/mol. Multiplying by 1000 gives
                             // g/mol, so 0.018 becomes 18.
-                            dblInput1 = MolarMass(pc, "", "", null, null, -1e+35);
+                            dblInput1 = MolarMass(sFluidName, "", "", null, null, -1e+35);
                             if (CAPPUtil.IsNumeric(dblInput1))
                                 PhysPropDirect = dblInput1 * 1000;
                             //molar mass kg/mol * 1000 = g/mol
@@ -432,7 +425,7 @@ namespace CLApplib
 
                     case (int)ppProperty.ppCRITICAL_PRESSURE: //Critical Pressure
                         {
-                            dblInput1 = Pressure(pc, "crit", psConv, null, null, -1e+35);
+                            dblInput1 = Pressure(sFluidName, "crit", psConv, null, null, -1e+35);
                             if (CAPPUtil.IsNumeric(dblInput1))
                                 PhysPropDirect = dblInput1;
 
@@ -444,7 +437,7 @@ namespace CLApplib
                         {
                             // The critical temperature is returned in K and converted to C below.
                             // A non-numeric result leaves the -1e+35 default in place.
-                            dblInput1 = Temperature(pc, "crit", psConv, null, null, -1e+35);
+                            dblInput1 = Temperature(sFluidName, "crit", psConv, null, null, -1e+35);
                             if (CAPPUtil.IsNumeric(dblInput1))
                                 PhysPropDirect = dblInput1 - CelsiusToKelvinOffset;
 
@@ -478,20 +471,20 @@ namespace CLApplib
                                         { //A Pure fluid... goto cprp PQ flash algorithm
                                             // For a pure fluid, pressure and quality fix the
                                             // saturation temperature. The problem is therefore
-                                            // recast as T-Q, with quality kept in dblConc1.
-                                            dblTK = Temperature(pc, "PQ", psConv, dblX, dblConc1, -1e+35);
+                                            // recast as T-Q, with quality kept in dblY.
+                                            dblTK = Temperature(sFluidName, "PQ", psConv, dblX, dblY, -1e+35);
                                             blnPQ = false;
                                             blnTQ = true;
                                             dblX = dblTK;
                                             psInput1 = "TQ";
-                                            PhysPropDirect = Convert.ToSingle(GetPhysicalProperty(iPhysQuantity, pc, psInput1, psConv, dblX, dblConc1));
+                                            PhysPropDirect = Convert.ToSingle(GetPhysicalProperty(iPhysQuantity, sFluidName, psInput1, psConv, dblX, dblY));
 
                                         }
                                         else
                                         {// A Mixture .MIX... goto RefProps translator and call _MIX functions
                                             // Mixtures keep the P-Q pair, because bubble and dew
                                             // temperatures differ at a given pressure.
-                                            PhysPropDirect = Convert.ToSingle(PPD_Mixture_PQ(iPhysQuantity, pc, psInput1, psConv, dblX, dblConc1));
+                                            PhysPropDirect = Convert.ToSingle(PPD_Mixture_PQ(iPhysQuantity, sFluidName, psInput1, psConv, dblX, dblY));
                                         }
 
                                     }
@@ -500,14 +493,14 @@ namespace CLApplib
                                 else
                                 {
                                     //T-Q or (Q-T assumption)
-                                    PhysPropDirect = Convert.ToSingle(GetPhysicalProperty(iPhysQuantity, pc, psInput1, psConv, dblX, dblConc1));
+                                    PhysPropDirect = Convert.ToSingle(GetPhysicalProperty(iPhysQuantity, sFluidName, psInput1, psConv, dblX, dblY));
                                 }
                             }
                             else
                             {
                                 //Solve for quality. Use P-T tables
                                 //Calculate dblQuality from PT flash
-                                dblInput1 = Quality(pc, psInput1, psConv, dblX, dblConc1, -1e+35);
+                                dblInput1 = Quality(sFluidName, psInput1, psConv, dblX, dblY, -1e+35);
                                 // A non-numeric flash result becomes -1e+35. That value lies
                                 // outside 0..1, so it sends mixtures to the single-phase branch.
                                 if (!CAPPUtil.IsNumeric(dblInput1))
@@ -520,7 +513,7 @@ namespace CLApplib
                                 {
                                     // For the dp/dT quantity, the slope of the vapour pressure
                                     // curve at temperature dblX is returned, in Pa/K.
-                                    PhysPropDirect = (Pressure(pc, "B_T", psConv, dblX + 0.01, null, -1e+35) - Pressure(pc, "B_T", psConv, dblX - 0.01, null, -1e+35)) / 0.02;//dpdt
+                                    PhysPropDirect = (Pressure(sFluidName, "B_T", psConv, dblX + 0.01, null, -1e+35) - Pressure(sFluidName, "B_T", psConv, dblX - 0.01, null, -1e+35)) / 0.02;//dpdt
                                 }
                                 else
                                 {
@@ -528,7 +521,7 @@ namespace CLApplib
                                     if (!blnIsMixPhase)
                                     {
                                         //Goto CPest
-                                        PhysPropDirect = Convert.ToSingle(GetFluidProperty(dblZ, iPhysQuantity, pc, psInput1, psConv, dblX, dblConc1));
+                                        PhysPropDirect = Convert.ToSingle(GetFluidProperty(dblZ, iPhysQuantity, sFluidName, psInput1, psConv, dblX, dblY));
                                     }
                                     else
                                     {
@@ -541,19 +534,19 @@ namespace CLApplib
                                             if (iPhysQuantity == (int)ppProperty.ppPRESSURE)
                                             {
                                                 // When pressure is requested in this branch,
-                                                // dblConc1 already holds the pressure from the P-T
+                                                // dblY already holds the pressure from the P-T
                                                 // pair.
-                                                PhysPropDirect = dblConc1;
+                                                PhysPropDirect = dblY;
                                                 return PhysPropDirect;
                                             }
                                             //Goto CPrp
-                                            PhysPropDirect = Convert.ToSingle(GetPhysicalProperty(iPhysQuantity, pc, "TQ", psConv, dblX, dblZ));
+                                            PhysPropDirect = Convert.ToSingle(GetPhysicalProperty(iPhysQuantity, sFluidName, "TQ", psConv, dblX, dblZ));
 
                                         }
                                         else // we're outside the two phase region... goto cprp but specify temperature
                                         {
                                             //Goto CPrp
-                                            PhysPropDirect = Convert.ToSingle(GetFluidProperty(dblZ, iPhysQuantity, pc, psInput1, psConv, dblX, dblConc1));
+                                            PhysPropDirect = Convert.ToSingle(GetFluidProperty(dblZ, iPhysQuantity, sFluidName, psInput1, psConv, dblX, dblY));
 
                                         }
 

@@ -24,23 +24,20 @@ namespace CLApplib
             dynamic oDummy = null;
             // -1e+35 marks "no value"; any property whose call fails or returns a non-numeric
             // result comes back as this marker.
-            double dblTemperature = -1e+35;
+            double dblPressure = -1e+35;
 
-            double dblT = -1e+35;
+            double dblTV = -1e+35;
             double dblTL = -1e+35;
 
             double dblValue = -1e+35;
 
             try
             {
-                string sTU,sVU;
-                sTU = sVU = sFluidName;
-
                 // This runs for every quantity code, so a failure here reaches the catch and
-                // returns -1e+35 even for codes that never use dblTemperature.
+                // returns -1e+35 even for codes that never use dblPressure.
                 oDummy = Pressure(sFluidName, sinpCode, sText, dblProp1, dblProp2, -1e+35);
                 if (CAPPUtil.IsNumeric(oDummy))
-                    dblTemperature = oDummy;
+                    dblPressure = oDummy;
 
                 // Codes 16-18 and 21 are not handled and fall to the default marker.
                 switch (lngPhysQuantity)
@@ -48,7 +45,7 @@ namespace CLApplib
                     case 0:
                         // Gives whatever Pressure returned for the inputs; stays -1e+35 if that
                         // result was not numeric.
-                        dblValue = dblTemperature;
+                        dblValue = dblPressure;
                         break;
                     case 1:
                         // Treats dblProp1 as Kelvin and converts it to Celsius.
@@ -67,12 +64,12 @@ namespace CLApplib
                     case 4:// Saturated liquid thermal conductivity
                         // The fifth argument selects the phase: 0 for liquid, 1 for vapor.
                         // dblProp2 is not passed for these saturated-phase codes.
-                        oDummy = ThermalConductivity(sTU, sinpCode, sText, dblProp1, 0, -1e+35);
+                        oDummy = ThermalConductivity(sFluidName, sinpCode, sText, dblProp1, 0, -1e+35);
                         if (CAPPUtil.IsNumeric(oDummy))
                             dblValue = oDummy;
                         break;
                     case 5:// Saturated vapor thermal conductivity
-                        oDummy = ThermalConductivity(sVU, sinpCode, sText, dblProp1, 1, -1e+35);
+                        oDummy = ThermalConductivity(sFluidName, sinpCode, sText, dblProp1, 1, -1e+35);
                         if (CAPPUtil.IsNumeric(oDummy))
                             dblValue = oDummy;
                         break;
@@ -89,12 +86,12 @@ namespace CLApplib
                     case 8:// Saturated liquid Viscosity
                         // The result is scaled by 1000 for cases 8 and 9 only; for example 0.0002
                         // becomes 0.2.
-                        oDummy = Viscosity(sTU, sinpCode, sText, dblProp1, 0, -1e+35);
+                        oDummy = Viscosity(sFluidName, sinpCode, sText, dblProp1, 0, -1e+35);
                         if (CAPPUtil.IsNumeric(oDummy))
                             dblValue = oDummy * 1000;
                         break;
                     case 9:// Saturated vapor Viscosity
-                        oDummy = Viscosity(sVU, sinpCode, sText, dblProp1, 1, -1e+35);
+                        oDummy = Viscosity(sFluidName, sinpCode, sText, dblProp1, 1, -1e+35);
                         if (CAPPUtil.IsNumeric(oDummy))
                             dblValue = oDummy * 1000;
                         break;
@@ -129,17 +126,17 @@ namespace CLApplib
                             dblValue = oDummy;
                         break;
                     case 19:
-                        // If Pressure gave no number, dblTemperature is still -1e+35 and is passed
+                        // If Pressure gave no number, dblPressure is still -1e+35 and is passed
                         // here as is.
-                        oDummy = Temperature(sFluidName, "PVAP", sText, dblTemperature, null, -1e+35);
+                        oDummy = Temperature(sFluidName, "PVAP", sText, dblPressure, null, -1e+35);
                         if (CAPPUtil.IsNumeric(oDummy))
-                            dblT = oDummy;
-                        oDummy = Temperature(sFluidName, "PLIQ", sText, dblTemperature, null, -1e+35);
+                            dblTV = oDummy;
+                        oDummy = Temperature(sFluidName, "PLIQ", sText, dblPressure, null, -1e+35);
                         if (CAPPUtil.IsNumeric(oDummy))
                             dblTL = oDummy;
                         // The difference of the "PVAP" and "PLIQ" results; if either call gives no
                         // number, the result is the -1e+35 marker.
-                        dblValue = (dblT == -1e+35 || dblTL == -1e+35) ? -1e+35 : dblT - dblTL;
+                        dblValue = (dblTV == -1e+35 || dblTL == -1e+35) ? -1e+35 : dblTV - dblTL;
                         break;
                     case 20: // Triple-point temperature in C
                         // No input values are passed; only the fluid name determines the result.

@@ -12,13 +12,11 @@ namespace CLApplib
             double dblTDew = -1e35;
             double dblValue = -1e35;
             dynamic obj;
-            double dblTofBP = -1e35;
+            double dblTTwoPhase = -1e35;
 
             /// <summary>Calculate properties such as:  body temperatures at quality = 0 and 1, to body pressures</summary>
             try
             {
-                string sFluidName1 = sFluidName;
-                string sFluidName2 = sFluidName;
                 // Tboil
                 obj = Temperature(sFluidName, sinpCode, sText, dblProp1, 0);
                 if (CAPPUtil.IsNumeric(obj))
@@ -32,7 +30,7 @@ namespace CLApplib
                 // tests obj again and so depends on this two-phase result.
                 obj = Temperature(sFluidName, sinpCode, sText, dblProp1, dblProp2);
                 if (CAPPUtil.IsNumeric(obj))
-                    dblTofBP = (double)obj;  // two phase
+                    dblTTwoPhase = (double)obj;  // two phase
 
                 if (lngPhysQuantity == (long)(nPropId.TEMPERATURE_PQ))
                 {
@@ -58,7 +56,7 @@ namespace CLApplib
                         // This only applies when quality is neither 0 nor 1. obj here still holds
                         // the two-phase temperature from the third lookup.
                         if (CAPPUtil.IsNumeric(obj))
-                            dblValue = dblTofBP - CelsiusToKelvinOffset;
+                            dblValue = dblTTwoPhase - CelsiusToKelvinOffset;
                         break;
                     case (long)(nPropId.RHOLIQSAT_PQ):
                         obj = LiquidDensity(sFluidName, "TBUB", sText, dblTboil);
@@ -71,12 +69,12 @@ namespace CLApplib
                             dblValue = (double)obj;  // vapor
                         break;
                     case (long)(nPropId.LIQUIDTHERMCOND_PQ):
-                        obj = ThermalConductivity(sFluidName1, "TBUB", sText, dblTboil, 0);
+                        obj = ThermalConductivity(sFluidName, "TBUB", sText, dblTboil, 0);
                         if (CAPPUtil.IsNumeric(obj))
                             dblValue = (double)obj;  // value in Watt/meter/Kelvin
                         break;
                     case (long)(nPropId.GASTHERMCOND_PQ):
-                        obj = ThermalConductivity(sFluidName2, "TDEW", sText, dblTDew, 1);
+                        obj = ThermalConductivity(sFluidName, "TDEW", sText, dblTDew, 1);
                         if (CAPPUtil.IsNumeric(obj))
                             dblValue = (double)obj;  // value in Watt/meter/Kelvin
                         break;
@@ -91,7 +89,7 @@ namespace CLApplib
                             dblValue = (double)obj;  // vapor
                         break;
                     case (long)(nPropId.LIQUIDVISCOSITY_PQ):
-                        obj = Viscosity(sFluidName1, "TBUB", sText, dblTboil, 0);
+                        obj = Viscosity(sFluidName, "TBUB", sText, dblTboil, 0);
                         if (CAPPUtil.IsNumeric(obj))
                         {   // value is Pa*s 
                             dblValue = (double)obj;  // liquid
@@ -101,7 +99,7 @@ namespace CLApplib
                         }
                         break;
                     case (long)(nPropId.GASVISCOSITY_PQ):
-                        obj = Viscosity(sFluidName2, "TDEW", sText, dblTDew, 1);
+                        obj = Viscosity(sFluidName, "TDEW", sText, dblTDew, 1);
                         if (CAPPUtil.IsNumeric(obj))
                         {  // value is Pa*s 
                             dblValue = (double)obj;  // vapor
@@ -120,7 +118,7 @@ namespace CLApplib
                     case (long)(nPropId.LIQUIDSURFTENS_PQ):
                         // Surface tension is evaluated at the two-phase temperature for the
                         // requested quality, not at the bubble point.
-                        obj = SurfaceTension(sFluidName, "TQ", sText, dblTofBP, 0);
+                        obj = SurfaceTension(sFluidName, "TQ", sText, dblTTwoPhase, 0);
                         if (CAPPUtil.IsNumeric(obj))
                             dblValue = (double)obj;  // dimension for Surface Tension in Pa*m 
                         break;
