@@ -529,14 +529,6 @@ namespace CLApplib
         /// </summary>
         private object UnitConvert(double InputValue, string UnitType ,string sRef, string OldUnits, string NewUnits)
         {
-            double h, i;
-            int k = 0;
-            int p = -1;
-            int q = -1;
-            double s = -1e35;
-            double t = 8.314472;
-            string uaa, uab, uac;
-
             object Li;
 
             // When the numeric check fails, the raw input is passed back unchanged rather than
@@ -554,10 +546,7 @@ namespace CLApplib
                 }
                 else
                 {
-                    i = InputValue;
-                    h = i;
-
-                    Li = h;
+                    Li = InputValue;
                 }
             }
             return Li ;
@@ -586,24 +575,12 @@ namespace CLApplib
             lp = System.Environment.CurrentDirectory ;
 
             if (!lp.EndsWith("\\"))
-            {
-                if (lp.EndsWith("\\"))
-                {
-                    lp += "\\";
-                }
-                lp += "\\"  ;
-            }
+                lp += "\\";
             // The result always ends in a backslash. For example, "C:\App" becomes
             // "C:\App\FluidFiles\".
             sFlPath = lp + "FluidFiles";
             if (!sFlPath.EndsWith("\\"))
-            {
-                if (sFlPath.EndsWith("\\"))
-                {
-                    sFlPath = sFlPath + "\\";
-                }
-                sFlPath = sFlPath + "\\"  ;
-            }
+                sFlPath = sFlPath + "\\";
         }
 
 
@@ -620,15 +597,13 @@ namespace CLApplib
             dynamic li = -1e35;
             double x1 = -1e35;
             double x2 = -1e35;
-            int fl = -1;
-
-            string ot;
-            ot = InpCode;
+            string sInpCode;
+            sInpCode = InpCode;
 
             // CalcProp runs first and takes Prop1 and Prop2 by ref. The temperature passed to the
             // saturation lookups below is whatever value Prop1 holds after this call, not
             // necessarily the value the caller passed in.
-            CalcProp(FluidName, InpCode, ref ot, Units, ref Prop1,
+            CalcProp(FluidName, InpCode, ref sInpCode, Units, ref Prop1,
                     ref Prop2, Prop3 );
 
             // The normalised code is not used by CalcProp, because CalcProp has already run with

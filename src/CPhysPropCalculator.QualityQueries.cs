@@ -241,8 +241,6 @@ namespace CLApplib
 
             try
             {
-
-                sUnits = psUnit;
                 sFluidName = PPD_GetFluidName(lngFluidNo);
                 
                 // Only names ending in ".MIX" are evaluated. Any other fluid returns NAN without

@@ -80,7 +80,7 @@ namespace CLApplib
                 }
 
                 // Check the range of temperature. Checking is based on absolute temperature.
-                if (dblTemperature < -273.15d)
+                if (dblTemperature < -CelsiusToKelvinOffset)
                 {
                     PPD_SecondaryFluidPropertyRet = -999992d;
                     return PPD_SecondaryFluidPropertyRet;

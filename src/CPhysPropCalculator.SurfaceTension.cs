@@ -1,12 +1,4 @@
 using System;
-using System.Dynamic;
-using System.Diagnostics;
-
-#pragma warning disable CS0219
-#pragma warning disable CS0414
-#pragma warning disable CS0162
-#pragma warning disable CS0164
-#pragma warning disable CS8321
 
 namespace CLApplib {
 	public partial class CPhysPropCalculator {

@@ -1,4 +1,3 @@
-using CLApplib;
 using System;
 using System.Runtime.InteropServices;
 
